@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Orbits target on the map plane and labels itself "IO" only while the mission view is at position
+/// -1.
+/// </summary>
+public class Ctrl_Io_GR : MonoBehaviour {
+
+	public Transform target;
+	public float rotationVelocity;
+
+	private Ctrl_View_GR cameraPosition;
+	private GUIStyle stylePlanetName;
+	private Vector2 pos_PlanetImage;
+
+	// Use this for initialization
+	void Start () {
+	
+		// Replaces the Inspector value, so the orbit speed is always 5 degrees per second.
+		rotationVelocity = 5.0f;
+		cameraPosition = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
+		Init_GUI();
+	}
+	
+	void FixedUpdate () {
+	
+		transform.RotateAround(target.position, Vector3.forward, Time.deltaTime * rotationVelocity);
+	}
+
+	private void Init_GUI(){
+
+		stylePlanetName = new GUIStyle();
+		stylePlanetName.richText = true;
+		stylePlanetName.fontSize = Screen.height / 25;
+		stylePlanetName.fontStyle = FontStyle.Bold;
+		stylePlanetName.normal.textColor = Color.white;
+	}
+			
+			void OnGUI(){
+				
+				if ( cameraPosition.viewPosition == -1 ){
+					
+					pos_PlanetImage = Camera.main.WorldToScreenPoint(transform.position);
+					
+					// Screen y is flipped for GUI; on a 1000 px screen the label sits 50 px left
+					// of and 100 px above the moon.
+					GUI.Label( new Rect(pos_PlanetImage.x - Screen.height / 20, Screen.height - pos_PlanetImage.y - Screen.height / 10, Screen.height / 20, Screen.height / 20), "IO", stylePlanetName);
+				}
+			}
+}
