@@ -13,6 +13,8 @@ namespace Host
 		public static void Main(string[] args)
 		{
 			Engine.SceneLoaded += name => Console.WriteLine("scene " + name);
+			// Like the editor's console, exceptions in scripts are printed and the game goes on.
+			Debug.quiet = false;
 			Start();
 			string line;
 			while ((line = Console.ReadLine()) != null)

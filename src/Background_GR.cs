@@ -19,7 +19,7 @@ public class Background_GR : MonoBehaviour {
 	void Start () {
 
 		// Reads the view state from the mission camera.
-		view = GameObject.Find("Main Camera_Mission_GR").GetComponent<Ctrl_View_GR>();
+		view = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
 
 	}
 	

@@ -74,6 +74,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : class { foreach (var c in components) if (c is T t && !c.destroyed) return t; return null; }
+		public T[] GetComponents<T>() where T : class => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 		public Component GetComponent(Type type) { foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
 		public Component GetComponent(string type) { foreach (var c in components) if (c.GetType().Name == type && !c.destroyed) return c; return null; }
 		public T GetComponentInChildren<T>() where T : class

@@ -1,0 +1,86 @@
+using UnityEngine;
+using static Host.Build;
+
+namespace Host
+{
+	/// <summary>
+	/// Mission_SC: the four colonies' city maps. Each city is a clickable object in front of its planet
+	/// (tags City1..City7, names City8 and City9); each has a battlefield far from the solar system with
+	/// ground (Land), the two bases (GovBase left, RebBase right) and the spawn points of both sides.
+	/// Government units walk right along +x, rebels left.
+	/// </summary>
+	public static partial class MissionScene
+	{
+		static void Cities(Bodies_ b)
+		{
+			Obj("SRStart", 0, -2000);
+			Obj("SREnd", 10, -2000);
+			var view = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
+			City<MoonCity_GR>("MoonCity_GR", b.moon, "moon", 1000, view);
+			City<VenusCity_GR>("VenusCity_GR", b.venus, "venus", 1100, view);
+			City<MarsCity_GR>("MarsCity_GR", b.mars, "mars", 1200, view);
+			City<MercuryCity_GR>("MercuryCity_GR", b.mercury, "mercury", 1300, view);
+		}
+
+		static void City<T>(string name, GameObject planet, string prefix, float fieldY, Ctrl_View_GR view) where T : MonoBehaviour, new()
+		{
+			var map = Add<T>(Obj(name, planet.transform.position));
+			void Set(string field, object value) => typeof(T).GetField(field).SetValue(map, value);
+			var pos = planet.transform.position;
+			for (int i = 1; i <= 9; i++)
+			{
+				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3(-2.4f + 0.6f * (i - 1), (i % 3 - 1) * 0.8f, -1.5f), tag: i <= 7 ? "City" + i : null);
+				Sphere(city, 0.25f);
+				Set("point_City_" + i, city.transform);
+
+				var field = new Vector3(1000 + 30 * i, fieldY, 0);
+				typeof(Ctrl_View_GR).GetField(prefix + "BattleField" + i).SetValue(view, Obj(prefix + "BattleField" + i, field).transform);
+				var land = Obj("Land", field + new Vector3(0, -0.6f, 0), tag: "Land");
+				land.AddComponent<BoxCollider>().size = new Vector3(14, 0.4f, 2);
+				land.GetComponent<BoxCollider>().isTrigger = true;
+				Sphere(Obj("GovBase", field + new Vector3(-5.5f, 0, 0), tag: "GovBase"), 0.5f);
+				Sphere(Obj("RebBase", field + new Vector3(5.5f, 0, 0), tag: "RebBase"), 0.5f);
+				Set("point_City" + i + "_GenGovUnits", Obj("GenGovUnits", field + new Vector3(-4.5f, 0, 0)).transform);
+				Set("point_City" + i + "_GenGovAir", Obj("GenGovAir", field + new Vector3(-4.5f, 1.5f, 0)).transform);
+				var reb = Obj("GenRebUnits", field + new Vector3(4.5f, 0, 0));
+				Set("point_City" + i + "_GenRebUnits", reb.transform);
+				Set("point_City" + i + "_GenRebAir", Obj("GenRebAir", field + new Vector3(4.5f, 1.5f, 0)).transform);
+			}
+
+			Set("govUnit_Infantry", Prefab(Unit<Ctrl_GovInfantry_GR>(prefix + "GovInfantry_GR", "Rocket", 0.08f)));
+			Set("govUnit_Rail", Prefab(Unit<Ctrl_GovInfantry_GR>(prefix + "GovRail_GR", "Rocket", 0.1f)));
+			var govMissile = Unit<Ctrl_GovMissile_GR>(prefix + "GovMissile_GR", "Rocket", 0.1f);
+			ColonyBombs(govMissile.GetComponent<Ctrl_GovMissile_GR>());
+			Set("govUnit_Missiles", Prefab(govMissile));
+			var airborne = Unit<Ctrl_GovAirborne_GR>(prefix + "GovAirborne_GR", "Rocket", 0.1f);
+			airborne.GetComponent<Ctrl_GovAirborne_GR>().govInfantry = typeof(T).GetField("govUnit_Infantry").GetValue(map) as GameObject;
+			var transporter = Unit<Ctrl_GovTransporter_GR>(prefix + "GovTransporter_GR", "Rocket", 0.2f);
+			transporter.GetComponent<Ctrl_GovTransporter_GR>().airborneUnits = Prefab(airborne);
+			Set("govUnit_Airborne", Prefab(transporter));
+			Set("govUnit_Interceptor", Prefab(Unit<Ctrl_GovInterceptor_GR>(prefix + "GovInterceptor_GR", "Rocket", 0.15f)));
+			Set("govUnit_Bomber", Prefab(Unit<Ctrl_GovBomber_GR>(prefix + "GovBomber_GR", "Rocket", 0.2f)));
+			Set("govUnit_Battleship", Prefab(Unit<Ctrl_GovBattleship_GR>(prefix + "GovBattleship_GR", "Rocket", 0.3f)));
+
+			var rebInfantry = Prefab(Unit<Ctrl_RebInfantry_GR>(prefix + "RebInfantry_GR", "Enemy", 0.08f));
+			foreach (var f in new[] { "rebUnit_Infantry", "rebUnit_Rail", "rebUnit_Tank", "rebUnit_Armor", "rebUnit_SP" }) Set(f, rebInfantry);
+			var rebMissile = Unit<Ctrl_RebMissile_GR>(prefix + "RebMissile_GR", "Enemy", 0.1f);
+			ColonyBombs(rebMissile.GetComponent<Ctrl_RebMissile_GR>());
+			Set("rebUnit_Missiles", Prefab(rebMissile));
+			Set("rebUnit_Interceptor", Prefab(Unit<Ctrl_RebInterceptor_GR>(prefix + "RebInterceptor_GR", "Enemy", 0.15f)));
+			Set("rebUnit_Bomber", Prefab(Unit<Ctrl_RebBomber_GR>(prefix + "RebBomber_GR", "Enemy", 0.2f)));
+		}
+
+		/// <summary>The five colony-bomb explosions of a city missile (tag ColonyBomb, with a hole).</summary>
+		static void ColonyBombs(MonoBehaviour missile)
+		{
+			for (int i = 1; i <= 5; i++)
+			{
+				var bomb = Obj("ExplosionColony" + i, 0, 0, tag: "ColonyBomb");
+				Sphere(bomb, 0.6f);
+				Body(bomb).isKinematic = true;
+				Add<ColonyBombEffect>(bomb);
+				missile.GetType().GetField("explosionColony" + i).SetValue(missile, Prefab(bomb));
+			}
+		}
+	}
+}
