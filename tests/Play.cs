@@ -15,6 +15,23 @@ namespace Tests
 			Host.Program.Start();
 		}
 
+		/// <summary>From the main menu's Start button to the mission with its intro over (the year button shown).</summary>
+		public static MissionManager_GR Mission()
+		{
+			MainMenu();
+			Frames(2);
+			Click("image_StartButton");
+			Assert.Equal("Mission_SC", Engine.SceneName);
+			Seconds(6);
+			var mission = Find<MissionManager_GR>("MissionManager_GR");
+			Assert.True(Drawn(mission.updatedYear.ToString()), "the year button is not drawn");
+			return mission;
+		}
+
+		public static Ctrl_Earth_GR Earth => Find<Ctrl_Earth_GR>("Earth_GR");
+		public static Ctrl_SpaceCenter_GR SpaceCenter => Find<Ctrl_SpaceCenter_GR>("SpaceCenter_GR");
+		public static Ctrl_View_GR View => Find<Ctrl_View_GR>("MissionView_SC");
+
 		public static void Frames(int n) => Engine.Step(n);
 		public static void Seconds(float s) => Engine.Step((int)(s * 60));
 
