@@ -213,7 +213,7 @@ public class Ctrl_Saturn_GR : MonoBehaviour {
 			}
 
 			// The buttons stay visible on the overview (6) and on each sub-view 61 to 64. Pressing
-			// the active button again clears its selection and sets view 5.
+			// the active button again clears its selection and returns to view 6.
 			if (cameraPosition.viewPosition == 6 || cameraPosition.viewPosition == 61 || cameraPosition.viewPosition == 62 || cameraPosition.viewPosition == 63 || cameraPosition.viewPosition == 64) {
 				if (GUI.Button (new Rect (Screen.width * 7 / 20 - sizePlanetAction / 2f, yPos_Buttons, sizePlanetAction, sizePlanetAction), 
 				                new GUIContent (image_SubPlanet1Selected), new GUIStyle ())) {
@@ -223,7 +223,7 @@ public class Ctrl_Saturn_GR : MonoBehaviour {
 						signal_SubPlanet1Selected = 1;
 					}
 					else {
-						cameraPosition.viewPosition = 5;
+						cameraPosition.viewPosition = 6;
 						signal_SubPlanet1Selected = 0;
 					}
 				}
@@ -238,7 +238,7 @@ public class Ctrl_Saturn_GR : MonoBehaviour {
 						cameraPosition.viewPosition = 62;
 					} else {
 						signal_SubPlanet2Selected = 0;
-						cameraPosition.viewPosition = 5;	
+						cameraPosition.viewPosition = 6;	
 					}
 				}
 				GUI.Label (new Rect (Screen.width * 9 / 20 - sizeSubplanet2.x / 2f, yPos_Buttons + Screen.height / 10, 
@@ -253,7 +253,7 @@ public class Ctrl_Saturn_GR : MonoBehaviour {
 					}
 					else {
 						signal_SubPlanet3Selected = 0;
-						cameraPosition.viewPosition = 5;
+						cameraPosition.viewPosition = 6;
 					}
 				}
 				GUI.Label (new Rect (Screen.width * 11 / 20 - sizeSubplanet3.x / 2f, yPos_Buttons + Screen.height / 10, 
@@ -268,7 +268,7 @@ public class Ctrl_Saturn_GR : MonoBehaviour {
 					}
 					else {
 						signal_SubPlanet4Selected = 0;
-						cameraPosition.viewPosition = 5;
+						cameraPosition.viewPosition = 6;
 					}
 				}
 				GUI.Label (new Rect (Screen.width * 13 / 20 - sizeSubplanet4.x / 2f, yPos_Buttons + Screen.height / 10, 
