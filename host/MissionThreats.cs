@@ -53,7 +53,10 @@ namespace Host
 			var mv = Add<Ctrl_MVManager_EAR_GR>(Obj("MVManager_EAR_GR", EarthPos, b.earth.transform));
 			mv.pointL1 = Obj("pointL1", EarthPos + new Vector3(-3, 0, 0), mv.transform).transform;
 			mv.pointL2 = Obj("pointL2", EarthPos + new Vector3(3, 0, 0), mv.transform).transform;
-			mv.pointMoon = Obj("PointMoon", MoonPos + new Vector3(0, 2.5f, 0)).transform;
+			// The Moon's vessels start on Earth's side of the Moon, heading for Earth: Earth straight
+			// behind a vessel is a tie between its left and right points, and it would never turn.
+			mv.pointMoon = Obj("PointMoon", MoonPos + new Vector3(0, -2.5f, 0)).transform;
+			mv.pointMoon.rotation = Quaternion.Euler(0, 0, 180);
 			mv.pointVenus = Obj("PointVenus", VenusPos + new Vector3(0, 3, 0)).transform;
 			mv.pointMars = Obj("PointMars", MarsPos + new Vector3(0, 2.5f, 0)).transform;
 			mv.pointMercury = Obj("PointMercury", MercuryPos + new Vector3(0, 3, 0)).transform;
