@@ -86,15 +86,29 @@ namespace Tests
 			Assert.Equal(satellites + 1, sc.numSatellite);
 			Assert.True(Shows(NotEnough));
 
+			// The debug key 8 unlocks the units (as satellites in every orbit would).
 			Press(KeyCode.Alpha8);
-			earth.numSDF_EAR = 1000;
-			Click("image_NuclearMissileButton");
-			Assert.Equal(915, earth.numSDF_EAR);
-			Assert.Equal(1, sc.numNuclearMissile);
+			earth.numSDF_EAR = 4000;
+			var units = new (string button, int price, System.Func<int> stock)[]
+			{
+				("image_NuclearMissileButton", 85, () => sc.numNuclearMissile), ("image_DetectorButton", 125, () => sc.numDetector),
+				("image_TransporterButton", 135, () => sc.numTransporter), ("image_MultipleRocketButton", 150, () => sc.numMultipleRocket),
+				("image_DispersionProjectileButton", 165, () => sc.numDispersionProjectile), ("image_LaserGunButton", 185, () => sc.numLaserGun),
+				("image_SpaceFleetButton", 2500, () => sc.numSpaceFleet),
+			};
+			foreach (var (button, price, stock) in units)
+			{
+				funds = earth.numSDF_EAR;
+				int stocked = stock();
+				Click(button);
+				Assert.Equal(funds - price, earth.numSDF_EAR);
+				Assert.Equal(stocked + 1, stock());
+			}
 
 			Click("image_UnitsUpgradingSmall");
+			funds = earth.numSDF_EAR;
 			Click("image_FuelIncreasingButton");
-			Assert.Equal(415, earth.numSDF_EAR);
+			Assert.Equal(funds - 500, earth.numSDF_EAR);
 			Assert.Equal(1, earth.levelFuelIncreasing);
 			Seconds(31);
 			Assert.Equal(2, earth.levelFuelIncreasing);
