@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using static Host.Build;
 
 namespace Host
@@ -90,6 +91,26 @@ namespace Host
 			var escortGun = Prefab(Unit<Ctrl_LaserGun_GR>("EscortLaserGun_GR", "Rocket", 0.1f));
 			sc.spaceFleet = Prefab(Formation<Ctrl_SpaceFleet_GR, NumInterceptor_GR>("SpaceFleet_GR", 6, escortGun));
 			sc.spaceBattleship = Prefab(Formation<Ctrl_SpaceBattleship_GR, NumBattleship_GR>("SpaceBattleship_GR", 9, escortGun));
+
+			// The five on-screen buttons (made with ControlOnOff_SC): their event triggers call the space center on press and release.
+			var controls = GameObject.Find("ControlOnOff_SC").GetComponent<ControlOnOff_SC>();
+			OnPointer(controls.launchButton, EventTriggerType.PointerDown, sc.LaunchButton);
+			OnPointer(controls.boosterButton, EventTriggerType.PointerDown, () => sc.BoosterButton(true));
+			OnPointer(controls.boosterButton, EventTriggerType.PointerUp, () => sc.BoosterButton(false));
+			OnPointer(controls.nextUnitButton, EventTriggerType.PointerDown, sc.NextUnitButton);
+			OnPointer(controls.turnLeftButton, EventTriggerType.PointerDown, () => sc.TurnLeftButton(true));
+			OnPointer(controls.turnLeftButton, EventTriggerType.PointerUp, () => sc.TurnLeftButton(false));
+			OnPointer(controls.turnRightButton, EventTriggerType.PointerDown, () => sc.TurnRightButton(true));
+			OnPointer(controls.turnRightButton, EventTriggerType.PointerUp, () => sc.TurnRightButton(false));
+		}
+
+		/// <summary>An entry of the object's EventTrigger (added once) that calls a method on this pointer event.</summary>
+		static void OnPointer(GameObject button, EventTriggerType id, System.Action call)
+		{
+			var trigger = button.GetComponent<EventTrigger>() ?? button.AddComponent<EventTrigger>();
+			var entry = new EventTrigger.Entry { eventID = id };
+			entry.callback.AddListener(_ => call());
+			trigger.triggers.Add(entry);
 		}
 
 		/// <summary>A transporter with its defensive turret (DefensiveMissile_Transporter_GR) as a child.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Host
 {
@@ -46,6 +47,9 @@ namespace Host
 				case "release": Input.Release(Key(w[1])); return "ok";
 				case "click": return Click(string.Join(" ", w.Skip(1))) ? "ok" : "no button " + string.Join(" ", w.Skip(1));
 				case "tap": Input.Click(float.Parse(w[1]), float.Parse(w[2])); return "ok";
+				case "button": return EventSystem.PointerDown(w[1]) && EventSystem.PointerUp(w[1]) ? "ok" : "no button " + w[1] + " shown";
+				case "buttondown": return EventSystem.PointerDown(w[1]) ? "ok" : "no button " + w[1] + " shown";
+				case "buttonup": return EventSystem.PointerUp(w[1]) ? "ok" : "no button " + w[1] + " shown";
 				case "screen": return string.Join("\n", GUI.LastFrame.Select(d => d.ToString()));
 				default: return "? " + string.Join(" ", w);
 			}

@@ -147,13 +147,14 @@ public class Ctrl_SatelliteRocket_GR : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Success path: the ID is freed and the object goes almost at once. No explosion is spawned
-	/// and signal_ObjectDestroyed is not set.
+	/// Success path: the ID is freed and the object goes at the end of this frame, so it cannot
+	/// orbit (and pay) again in the next one. No explosion is spawned and signal_ObjectDestroyed is
+	/// not set.
 	/// </summary>
 	void DestroyBySucess(){
 		Instantiate(satelliteSoundEffect);
 		spaceCenter.DeleteUnitID(idNum);
-		Destroy(gameObject,0.01f);
+		Destroy(gameObject);
 	}
 		
 	void TurnLeft(){

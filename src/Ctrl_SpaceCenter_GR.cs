@@ -3272,6 +3272,43 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
    boosterSoundSource.Stop ();
   }
  }
+
+ // On-screen buttons (ControlOnOff_SC): their event triggers call these on press and release,
+ // doing what Space, V, N and S/D do on the keyboard.
+ public void LaunchButton ()
+ {
+  signal_RocketLaunchOn = 1;
+  signal_LaunchButtonPressed = 1; // tutorial signal
+ }
+ 
+ public void BoosterButton (bool pressed)
+ {
+  if (pressed)
+  {
+   signal_BoosterButtonPressed = 1;
+   BoosterSoundPlay ();
+  }
+  else
+  {
+   signal_BoosterButtonPressed = 0;
+   BoosterSoundStop ();
+  }
+ }
+ 
+ public void NextUnitButton ()
+ {
+  FindNextUnit (viewNum);
+ }
+ 
+ public void TurnLeftButton (bool pressed)
+ {
+  missionManager.turnLeftOn = pressed;
+ }
+ 
+ public void TurnRightButton (bool pressed)
+ {
+  missionManager.turnRightOn = pressed;
+ }
  
  /// <summary>
  /// id must lie in 0..500, the length of unitSI. The slot is marked 1, and UnregisteredNumber,
@@ -3646,6 +3683,15 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
   LaserGunLauncher ();
   ButtonImageConverter ();
   UnitAddingEvent ();
+  // A launch request moves the tutorial from step 1 to 2; the signal is used up either way.
+  if (signal_LaunchButtonPressed == 1)
+  {
+   if (tutorial.tutorialProcess == 1)
+   {
+    tutorial.tutorialProcess = 2;
+   }
+   signal_LaunchButtonPressed = 0;
+  }
   
   // Counts rebelling colonies. With each IsRebel as 0 or 1, the value ranges 0..4.
   warringPlanets = moon.signal_IsRebel + venus.signal_IsRebel + mars.signal_IsRebel + mercury.signal_IsRebel;

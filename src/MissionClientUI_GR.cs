@@ -9,6 +9,7 @@ public class MissionClientUI_GR : MonoBehaviour {
 	Ctrl_View_GR                                 view;
 	Ctrl_SpaceCenter_GR                          spaceCenter;	
 	AudioManager_GR                              audioManager;
+	Tutorial_GR                                  tutorial;
 	public Texture image_MainTitle;
 	public Texture	                             button_Back;
 	public Texture	                             button_Restart;
@@ -45,6 +46,7 @@ public class MissionClientUI_GR : MonoBehaviour {
 		view = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
 		spaceCenter = GameObject.Find("SpaceCenter_GR").GetComponent<Ctrl_SpaceCenter_GR>();
 		audioManager = GameObject.Find("AudioManager_GR").GetComponent<AudioManager_GR>();
+		tutorial = GameObject.Find("Tutorial_GR").GetComponent<Tutorial_GR>();
 		Init_GUI();		
 	}
 		
@@ -125,6 +127,12 @@ public class MissionClientUI_GR : MonoBehaviour {
 		{
 			// The fund is shown truncated to whole millions and hidden during the intro.
 			if(startEffect == false) GUI.Label(new Rect(Screen.width*24/30, Screen.height*2/20 + Screen.height*5/40, Screen.height*3/10, Screen.height*2/10), "SD Fund: $" +  (int)earth.numSDF_EAR +"M", styleFund);
+		}
+		
+		if(tutorial.tutorialProcess < 6)
+		{
+			// The tutorial's current step, at the bottom left while the tutorial runs.
+			GUI.Label(new Rect(Screen.width/30, Screen.height*17/20, Screen.width*2/3, Screen.height/10), tutorial.str_Tutorial, styleTutorial);
 		}
 		
 		if(yearOn == false)
