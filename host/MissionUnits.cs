@@ -37,7 +37,11 @@ namespace Host
 			sc.aimPoint = Obj("AimPoint", EarthPos + new Vector3(0, 6f, 0), e).transform;
 
 			var sat = Unit<Ctrl_SatelliteRocket_GR>("SatelliteRocket_GR", "Satellite");
-			sat.GetComponent<Ctrl_SatelliteRocket_GR>().asteroidGroup = AsteroidGroup("AsteroidGroupForSatellite_GR");
+			var satCtrl = sat.GetComponent<Ctrl_SatelliteRocket_GR>();
+			satCtrl.asteroidGroup = AsteroidGroup("AsteroidGroupForSatellite_GR");
+			// The group that a far flight may meet appears well ahead of the satellite, coming at it.
+			satCtrl.pointAsteroid = Obj("pointAsteroid", 0, 15, 0, sat.transform).transform;
+			satCtrl.pointAsteroid.localRotation = Quaternion.Euler(0, 0, 180);
 			sc.satellite = Prefab(sat);
 			sc.nuclearmissile = Prefab(Unit<Ctrl_NuclearMissile_GR>("NuclearMissile_GR"));
 			sc.nuclearmissileGuidedToMoon = Prefab(Unit<Ctrl_NuclearMissileGuidedToMoon_GR>("NuclearMissileGuidedToMoon_GR"));

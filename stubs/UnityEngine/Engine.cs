@@ -121,12 +121,8 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += FrameTime;
 			RunStarts();
-			foreach (var m in behaviours.ToList()) if (Live(m) && m.started) Send(m, "Update");
-			foreach (var m in behaviours.ToList()) if (Live(m) && m.started) Send(m, "LateUpdate");
-			RunTimers();
-			GUI.BeginFrame();
-			foreach (var m in behaviours.ToList()) if (Live(m) && m.started) Send(m, "OnGUI");
-			GUI.EndFrame();
+			// As in Unity, the physics steps come first, so an object made in an Update has started
+			// before its first physics step.
 			fixedAccumulator += Time.deltaTime;
 			float dt = Time.deltaTime;
 			while (fixedAccumulator >= Time.fixedDeltaTime - 1e-6)
@@ -137,6 +133,12 @@ namespace UnityEngine
 				Physics.Step(Time.fixedDeltaTime);
 			}
 			Time.deltaTime = dt;
+			foreach (var m in behaviours.ToList()) if (Live(m) && m.started) Send(m, "Update");
+			foreach (var m in behaviours.ToList()) if (Live(m) && m.started) Send(m, "LateUpdate");
+			RunTimers();
+			GUI.BeginFrame();
+			foreach (var m in behaviours.ToList()) if (Live(m) && m.started) Send(m, "OnGUI");
+			GUI.EndFrame();
 			RunDestroys();
 			Input.EndFrame();
 			FrameCount++;
