@@ -205,7 +205,7 @@ public class Ctrl_AsteroidMine_GR : MonoBehaviour {
     }
 
     void OnTriggerEnter(Collider other) {
-        if (other.gameObject.tag == "Rocket" && other.gameObject.name == "TransportRocket_GR") {
+        if (other.gameObject.tag == "Rocket" && other.gameObject.name == "TransportRocket_GR(Clone)") {
             // Only a transport that carries people builds the mine. Every such arrival grants the
             // fund reward, but the mineral count rises only the first time.
             if (other.gameObject.GetComponent<Ctrl_TransportRocket_GR>().humanPlus > 0f) {

@@ -1171,11 +1171,11 @@ public class Ctrl_Mars_GR : MonoBehaviour {
 		// Damaged by Central Gov.
 		if (other.gameObject.tag == "Rocket" && signal_IsRebel == 0) 
 		{
-			if (other.gameObject.name == "NuclearMissile_GR" || 
-			    other.gameObject.name == "NuclearMissileGuidedToMars_GR" || 
-			    other.gameObject.name == "NuclearMissileGuidedToMoon_GR" ||
-			    other.gameObject.name == "NuclearMissileGuidedToMercury_GR" ||
-			    other.gameObject.name == "NuclearMissileGuidedToVenus_GR")
+			if (other.gameObject.name == "NuclearMissile_GR(Clone)" || 
+			    other.gameObject.name == "NuclearMissileGuidedToMars_GR(Clone)" || 
+			    other.gameObject.name == "NuclearMissileGuidedToMoon_GR(Clone)" ||
+			    other.gameObject.name == "NuclearMissileGuidedToMercury_GR(Clone)" ||
+			    other.gameObject.name == "NuclearMissileGuidedToVenus_GR(Clone)")
 			{
 				population_MAR -= population_MAR * 0.05f;
 				intimacy_MAR -= intimacy_MAR * 0.7f;

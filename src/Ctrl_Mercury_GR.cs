@@ -702,7 +702,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
 		// Only the named nuclear missiles hurt a loyal colony. Each one removes 5% of the
 		// population and 70% of the current intimacy, so repeated strikes shrink intimacy toward
 		// zero without ever making it negative.
-		if( other.gameObject.tag == "Rocket" && signal_IsRebel == 0 && (other.gameObject.name == "NuclearMissile_GR" || other.gameObject.name == "NuclearMissileGuidedToMars_GR" || other.gameObject.name == "NuclearMissileGuidedToMoon_GR" || other.gameObject.name == "NuclearMissileGuidedToMercury_GR" || other.gameObject.name == "NuclearMissileGuidedToVenus_GR")) {
+		if( other.gameObject.tag == "Rocket" && signal_IsRebel == 0 && (other.gameObject.name == "NuclearMissile_GR(Clone)" || other.gameObject.name == "NuclearMissileGuidedToMars_GR(Clone)" || other.gameObject.name == "NuclearMissileGuidedToMoon_GR(Clone)" || other.gameObject.name == "NuclearMissileGuidedToMercury_GR(Clone)" || other.gameObject.name == "NuclearMissileGuidedToVenus_GR(Clone)")) {
 			population_MER -= population_MER*(0.05f);
 			intimacy_MER -= intimacy_MER*0.7f;
 			if(signal_HumanLandOnMER == 1){

@@ -978,9 +978,9 @@ public class Ctrl_Moon_GR : MonoBehaviour
 		// toward independence.
 		if(other.gameObject.tag == "Rocket" && signal_IsRebel==0)
 		{
-			if (other.gameObject.name=="NuclearMissile_GR" || other.gameObject.name=="NuclearMissileGuidedToMars_GR" ||
-			    other.gameObject.name=="NuclearMissileGuidedToMoon_GR" || other.gameObject.name=="NuclearMissileGuidedToMercury_GR" ||
-			    other.gameObject.name=="NuclearMissileGuidedToVenus_GR")
+			if (other.gameObject.name=="NuclearMissile_GR(Clone)" || other.gameObject.name=="NuclearMissileGuidedToMars_GR(Clone)" ||
+			    other.gameObject.name=="NuclearMissileGuidedToMoon_GR(Clone)" || other.gameObject.name=="NuclearMissileGuidedToMercury_GR(Clone)" ||
+			    other.gameObject.name=="NuclearMissileGuidedToVenus_GR(Clone)")
 			{
 				population_MOO -= population_MOO*0.05f;
 				intimacy_MOO -= intimacy_MOO*0.7f;				

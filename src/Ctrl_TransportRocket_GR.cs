@@ -567,6 +567,7 @@ public class Ctrl_TransportRocket_GR : MonoBehaviour {
 				}
 
 				signal_UseOneTime_ReturnToBase = 0;
+				spaceCenter.DeleteUnitID(idNum);
 			}
 			Destroy (gameObject, 0.1f); 
 		}

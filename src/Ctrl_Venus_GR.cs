@@ -1036,9 +1036,9 @@ public class Ctrl_Venus_GR : MonoBehaviour {
 
 		if(other.gameObject.tag=="Rocket"&&signal_IsRebel==0)
 		{
-			if(other.gameObject.name=="NuclearMissile_GR"||other.gameObject.name=="NuclearMissileGuidedToMars_GR"
-			   ||other.gameObject.name=="NuclearMissileGuidedToMoon_GR"||other.gameObject.name=="NuclearMissileGuidedToMercury_GR"
-			   ||other.gameObject.name=="NuclearMissileGuidedToVenus_GR")
+			if(other.gameObject.name=="NuclearMissile_GR(Clone)"||other.gameObject.name=="NuclearMissileGuidedToMars_GR(Clone)"
+			   ||other.gameObject.name=="NuclearMissileGuidedToMoon_GR(Clone)"||other.gameObject.name=="NuclearMissileGuidedToMercury_GR(Clone)"
+			   ||other.gameObject.name=="NuclearMissileGuidedToVenus_GR(Clone)")
 			{
 				// A government nuke kills 5% of population and wipes 70% of intimacy. It applies
 				// only while the colony is not rebelling.

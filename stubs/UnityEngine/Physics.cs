@@ -157,7 +157,10 @@ namespace UnityEngine
 			foreach (var kv in pos) last[kv.Key] = kv.Value;
 			foreach (var (a, b) in enter)
 			{
-				Tell(a, b); Tell(b, a);
+				// Unity leaves the order open; here an object without a rigidbody (a planet, a mine) hears
+				// of the unit that flew into it before the unit does.
+				if (b.attachedRigidbody == null) { Tell(b, a); Tell(a, b); }
+				else { Tell(a, b); Tell(b, a); }
 			}
 		}
 		static (Collider, Collider) Key(Collider a, Collider b) => a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a);
