@@ -122,6 +122,7 @@ namespace Tests
 			Arrive(6);
 			Assert.Equal(1, moon.signal_HumanLandOnMOO);
 
+			// Each crisis is what the colony's random roll (every 105 s) would have drawn.
 			moon.colonyInformation = "Food Shortage";
 			Arrive(5);
 			Assert.Equal("Food Shortage", moon.colonyInformation);
@@ -269,6 +270,7 @@ namespace Tests
 			{
 				Click("image_" + planet + "Destination_NotSelected");
 				Press(KeyCode.Space);
+				Frames(20);
 			}
 			Buy("image_NuclearMissileButton", 3);
 			Choose("image_NuclearMissileButtonSmall");
@@ -277,6 +279,7 @@ namespace Tests
 			{
 				Click("image_" + planet + "Destination_NotSelected");
 				Press(KeyCode.Space);
+				Frames(20);
 			}
 
 			var hit = new (System.Func<float> pop, System.Func<float> intimacy, System.Func<string> info)[]
