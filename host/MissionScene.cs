@@ -80,8 +80,8 @@ namespace Host
 		{
 			var b = new Bodies_();
 			b.sun = Planet<Ctrl_Sun_GR>("Sun_GR", SunPos, 10f, "Sun", null);
-			b.mercury = Planet<Ctrl_Mercury_GR>("Mercury_GR", MercuryPos, 1.6f, "Mercury", b.sun.transform);
-			b.venus = Planet<Ctrl_Venus_GR>("Venus_GR", VenusPos, 1.6f, "Venus", b.sun.transform);
+			b.mercury = Planet<Ctrl_Mercury_GR>("Mercury_GR", MercuryPos, 2f, "Mercury", b.sun.transform);
+			b.venus = Planet<Ctrl_Venus_GR>("Venus_GR", VenusPos, 2f, "Venus", b.sun.transform);
 			b.earth = Planet<Ctrl_Earth_GR>("Earth_GR", EarthPos, 2.2f, "Earth", b.sun.transform);
 			b.moon = Planet<Ctrl_Moon_GR>("Moon_GR", MoonPos, 0.9f, "Moon", b.earth.transform);
 			b.mars = Planet<Ctrl_Mars_GR>("Mars_GR", MarsPos, 0.9f, "Mars", b.sun.transform);
