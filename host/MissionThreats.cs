@@ -30,8 +30,9 @@ namespace Host
 			am.asteroidGroup1 = AsteroidGroup("AsteroidGroup1_GR");
 			am.asteroidGroup2 = AsteroidGroup("AsteroidGroup2_GR");
 			am.asteroidGroup3 = AsteroidGroup("AsteroidGroup3_GR");
-			// Five spawn points 100 from Earth (within 120, beyond the 79 of the warning), each pointing at Earth.
-			float[] angles = { 45, 90, 135, 270, 315 };
+			// Five spawn points 100 from Earth (within 120, beyond the 79 of the warning), each pointing at Earth,
+			// on Earth's far side from the Sun: from elsewhere the Sun's pull bends an asteroid past Earth.
+			float[] angles = { 20, 30, 40, 320, 340 };
 			for (int i = 0; i < 5; i++)
 			{
 				var p = Obj("PointAsteroidEAR" + (i + 1), EarthPos + Quaternion.Euler(0, 0, angles[i]) * new Vector3(100, 0, 0));
@@ -45,7 +46,10 @@ namespace Host
 			dc.alienboltGreen = Prefab(Unit<Ctrl_AlienBolt_GR>("AlienBoltGreen_GR", "Alien", 0.1f));
 			dc.alienboltOrange = Prefab(Unit<Ctrl_AlienBolt_GR>("AlienBoltOrange_GR", "Alien", 0.1f));
 			aliens.alienCorps = Prefab(droid);
-			aliens.pointAlienNEP = Obj("PointAlienNEP", NeptunePos + new Vector3(0, 6, 0)).transform;
+			// Just outside Neptune, facing the Sun: a droid that set off straight away from its target
+			// would see it equally far from its left and right points and never turn back.
+			aliens.pointAlienNEP = Obj("PointAlienNEP", NeptunePos + new Vector3(8, 4, 0)).transform;
+			aliens.pointAlienNEP.rotation = Quaternion.Euler(0, 0, 90);
 		}
 
 		static void Trade(Bodies_ b)

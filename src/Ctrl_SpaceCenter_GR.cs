@@ -788,7 +788,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
   
   // The asteroid banner does not start while the nuclear banner or the colony-assert text is still
   // visible.
-  if (signal_IncomingAsteroids == 1 && alphaNuclear == 0 && alphaColonyAssert == 0)
+  if (signal_IncomingAsteroids == 1 && alphaNuclear <= 0 && alphaColonyAssert == 0)
   {
    alphaIncoming = 1f;
   }
@@ -873,7 +873,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
   Vector2 textSizeColoy = styleColonyRuin.CalcSize(textSizeColonyRuin);
   
   // The colony-ruin banner cannot restart until its previous fade has finished.
-  if (signal_ColonyRuin == 1 && alphaColonyRuin == 0)
+  if (signal_ColonyRuin == 1 && alphaColonyRuin <= 0)
   {
    alphaColonyRuin = 1f;
    alphaNuclear = 0f;
