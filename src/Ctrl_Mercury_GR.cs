@@ -261,7 +261,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
 			}
             if (cameraPosition.viewPosition == 4)
             {
-                GUI.Label(new Rect(xPos_Title, Screen.height*6 / 20, Screen.height / 10, Screen.height / 10), "MERUCRY",
+                GUI.Label(new Rect(xPos_Title, Screen.height*6 / 20, Screen.height / 10, Screen.height / 10), "MERCURY",
                           styleTitle);
                 GUI.Label(new Rect(xPos_Info, Screen.height*8 / 20, Screen.height / 10, Screen.height / 10),
                           "Population:  " + population_MER.ToString()+"M", styleInfo);
@@ -761,7 +761,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
     /// </summary>
     public void SurrenderToGov()
     {
-        signal_IndependentNation = 0; signal_IsRebel = 0; signal_ShowColonyInfo = 0; 
+        signal_IndependentNation = 0; signal_IsRebel = 0; signal_ShowColonyInfo = 1; 
         approvedIndependentNationByEarth = 0; signal_WinBySurrenderByEarth = 0;
         intimacy_MER = 0; milPower_MER = 0;
         spaceCenter.alphaColonyAssert = 1; spaceCenter.alphaIncoming = 0; spaceCenter.alphaNuclear = 0;

@@ -128,16 +128,8 @@ public class Ctrl_RebelBomberInterceptor_GR : MonoBehaviour {
 
 		burningEffect.SetActive(false);
 
-		// If both flags are set, the battleship check runs last and affiliation ends as 2.
-		if(spaceCenter.signal_SpaceFleetOn == 1)
-		{
-			affiliation = 1;
-		}
-
-		if(spaceCenter.signal_SpaceBattleshipOn == 1)
-		{
-			affiliation = 2;
-		}
+		// The escort belongs to its leader's colony: 1 Moon, 2 Venus, 3 Mars, 4 Mercury.
+		affiliation = armadaLeader.GetComponent<Ctrl_RebelBomberToEAR_GR>().affiliation;
 
 		// The integer overload of Random.Range excludes the upper bound, so turnAngle is 2 or 3
 		// degrees per frame.
