@@ -5,8 +5,10 @@ namespace Host
 {
 	/// <summary>
 	/// Mission_SC: the four colonies' city maps. Each city is a clickable object in front of its planet
-	/// (tags City1..City7, names City8 and City9); each has a battlefield far from the solar system with
-	/// ground (Land), the two bases (GovBase left, RebBase right) and the spawn points of both sides.
+	/// (tags City1..City7, names City8 and City9), in a 3x3 grid that the map view (camera 2 in front of
+	/// the cities) shows between the panel's labels and buttons; each has a battlefield far from the solar
+	/// system with ground (Land), the two bases (GovBase left, RebBase right) at the edges of the battle
+	/// view (camera 1.1 in front, about 2.3 wide) and the spawn points of both sides just inside them.
 	/// Government units walk right along +x, rebels left.
 	/// </summary>
 	public static partial class MissionScene
@@ -29,22 +31,22 @@ namespace Host
 			var pos = planet.transform.position;
 			for (int i = 1; i <= 9; i++)
 			{
-				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3(-2.4f + 0.6f * (i - 1), (i % 3 - 1) * 0.8f, -1.5f), tag: i <= 7 ? "City" + i : null);
+				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3((i - 1) % 3 - 1, (1 - (i - 1) / 3) * 0.45f, -1.5f), tag: i <= 7 ? "City" + i : null);
 				Sphere(city, 0.25f);
 				Set("point_City_" + i, city.transform);
 
 				var field = new Vector3(1000 + 30 * i, fieldY, 0);
 				typeof(Ctrl_View_GR).GetField(prefix + "BattleField" + i).SetValue(view, Obj(prefix + "BattleField" + i, field).transform);
-				var land = Obj("Land", field + new Vector3(0, -0.6f, 0), tag: "Land");
-				land.AddComponent<BoxCollider>().size = new Vector3(14, 0.4f, 2);
+				var land = Obj("Land", field + new Vector3(0, -0.3f, 0), tag: "Land");
+				land.AddComponent<BoxCollider>().size = new Vector3(5, 0.2f, 2);
 				land.GetComponent<BoxCollider>().isTrigger = true;
-				Sphere(Obj("GovBase", field + new Vector3(-5.5f, 0, 0), tag: "GovBase"), 0.5f);
-				Sphere(Obj("RebBase", field + new Vector3(5.5f, 0, 0), tag: "RebBase"), 0.5f);
-				Set("point_City" + i + "_GenGovUnits", Obj("GenGovUnits", field + new Vector3(-4.5f, 0, 0)).transform);
-				Set("point_City" + i + "_GenGovAir", Obj("GenGovAir", field + new Vector3(-4.5f, 1.5f, 0)).transform);
-				var reb = Obj("GenRebUnits", field + new Vector3(4.5f, 0, 0));
+				Sphere(Obj("GovBase", field + new Vector3(-1.8f, 0, 0), tag: "GovBase"), 0.5f);
+				Sphere(Obj("RebBase", field + new Vector3(1.8f, 0, 0), tag: "RebBase"), 0.5f);
+				Set("point_City" + i + "_GenGovUnits", Obj("GenGovUnits", field + new Vector3(-1.2f, 0, 0)).transform);
+				Set("point_City" + i + "_GenGovAir", Obj("GenGovAir", field + new Vector3(-1.2f, 0.5f, 0)).transform);
+				var reb = Obj("GenRebUnits", field + new Vector3(1.2f, 0, 0));
 				Set("point_City" + i + "_GenRebUnits", reb.transform);
-				Set("point_City" + i + "_GenRebAir", Obj("GenRebAir", field + new Vector3(4.5f, 1.5f, 0)).transform);
+				Set("point_City" + i + "_GenRebAir", Obj("GenRebAir", field + new Vector3(1.2f, 0.5f, 0)).transform);
 			}
 
 			Set("govUnit_Infantry", Prefab(Unit<Ctrl_GovInfantry_GR>(prefix + "GovInfantry_GR", "Rocket", 0.08f)));

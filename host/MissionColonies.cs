@@ -15,7 +15,7 @@ namespace Host
 		}
 
 		/// <summary>
-		/// One colony: launch points just outside the planet (within Earth-Moon/6 of it), the colony's
+		/// One colony: launch points outside the planet (the fleet's within Earth-Moon/6 of it), the colony's
 		/// battery with its guided missile, and the prefabs it launches: a missile (tag Enemy), a rebel
 		/// fleet and bomber fleet with the colony's own turrets, the RFA fleet and the transport home.
 		/// </summary>
@@ -29,7 +29,12 @@ namespace Host
 			var colony = planet.GetComponent<TColony>();
 			void Set(string field, object value) => typeof(TColony).GetField(field).SetValue(colony, value);
 
-			Set("launchPoint", Obj("LaunchPoint", pos + new Vector3(0, r + 0.4f, 0), p).transform);
+			// The missiles leave on Earth's side, pointing at Earth, far enough out that their spawn jitter
+			// (up to 3.2 across and 3.2 up) keeps them off the planet.
+			var toEarth = (EarthPos - pos).normalized;
+			var launch = Obj("LaunchPoint", pos + toEarth * (r + 3.6f), p);
+			launch.transform.rotation = Quaternion.Euler(0, 0, Mathf.Atan2(-toEarth.x, toEarth.y) * Mathf.Rad2Deg);
+			Set("launchPoint", launch.transform);
 			Set("launchfleetPoint", Obj("LaunchFleetPoint", pos + new Vector3(r + 0.8f, 0, 0), p).transform);
 			Set("launchbomberPoint", Obj("LaunchBomberPoint", pos + new Vector3(-r - 0.8f, 0, 0), p).transform);
 
