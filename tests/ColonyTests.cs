@@ -64,6 +64,17 @@ namespace Tests
 
 		public static T Field<T>(object script, string name) => (T)script.GetType().GetField(name).GetValue(script);
 
+		/// <summary>Jumps the Moon colony's numbers ahead, as its growth would in time, and runs two frames.</summary>
+		public static void MoonNumbers(Ctrl_Moon_GR moon, float population, float economy, float science, float military, float intimacy)
+		{
+			moon.population_MOO = population;
+			moon.ecoPower_MOO = economy;
+			moon.sciTech_MOO = science;
+			moon.milPower_MOO = military;
+			moon.intimacy_MOO = intimacy;
+			Frames(2);
+		}
+
 		public static int Count<T>() where T : class => Engine.FindAll<T>().Count();
 	}
 
@@ -174,18 +185,44 @@ namespace Tests
 			Assert.False(Drawn("image_Independence"));
 			Assert.True(Drawn("image_DeclareWar"));
 		}
+
+		[Fact]
+		public void Independence_needs_every_threshold_and_a_second_one_twice_as_much()
+		{
+			UnityEngine.Random.InitState(151);
+			Mission();
+			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
+			Press(KeyCode.Alpha8);
+
+			// An average of exactly 52, military of exactly 61, intimacy of exactly 45: each one short.
+			MoonNumbers(moon, 50, 50, 46, 62, 30);
+			Assert.Equal(0, moon.signal_IndependentNation);
+			MoonNumbers(moon, 60, 60, 60, 61, 30);
+			Assert.Equal(0, moon.signal_IndependentNation);
+			MoonNumbers(moon, 60, 60, 60, 62, 45);
+			Assert.Equal(0, moon.signal_IndependentNation);
+			MoonNumbers(moon, 60, 60, 60, 62, 44);
+			Assert.Equal(1, moon.signal_IndependentNation);
+			Assert.Equal(0, moon.signal_IsRebel);
+			Assert.Equal("The MOON declares the INDEPENDENT NATION", SpaceCenter.str_ColonyAssert);
+
+			// Ruined (no population) and founded again, the same numbers no longer do: twice as much does.
+			MoonNumbers(moon, 0, 60, 60, 62, 44);
+			Assert.Equal(0, moon.signal_HumanLandOnMOO);
+			Assert.Equal(0, moon.signal_IndependentNation);
+			Assert.Equal("The MOON Colony is Ruined", SpaceCenter.str_ColonyRuin);
+			Press(KeyCode.Alpha8);
+			MoonNumbers(moon, 100, 100, 100, 122, 30);
+			Assert.Equal(0, moon.signal_IndependentNation);
+			MoonNumbers(moon, 95, 95, 95, 123, 30);
+			Assert.Equal(0, moon.signal_IndependentNation);
+			MoonNumbers(moon, 100, 100, 100, 123, 30);
+			Assert.Equal(1, moon.signal_IndependentNation);
+		}
 	}
+
 	public class RebellionTests
 	{
-		/// <summary>Jumps the Moon colony's numbers ahead, as its growth would in time, and runs a frame or two.</summary>
-		static void MoonNumbers(Ctrl_Moon_GR moon, float average, float military, float intimacy)
-		{
-			moon.population_MOO = moon.ecoPower_MOO = moon.sciTech_MOO = (average * 4 - military) / 3;
-			moon.milPower_MOO = military;
-			moon.intimacy_MOO = intimacy;
-			Frames(2);
-		}
-
 		[Fact]
 		public void Rebel_colony_attacks_Earth_a_loyal_one_helps_and_ceasefire_ends_it()
 		{
@@ -197,7 +234,7 @@ namespace Tests
 			venus.milPower_VEN = 30;
 
 			// The Moon, grown strong with low intimacy, goes independent and declares war.
-			MoonNumbers(moon, 75, 90, 30);
+			MoonNumbers(moon, 70, 70, 70, 90, 30);
 			Assert.Equal(1, moon.signal_IndependentNation);
 			Assert.Equal(1, moon.signal_IsRebel);
 			Assert.Equal("The MOON declares the WAR to Earth Gov.", SpaceCenter.str_ColonyAssert);
@@ -239,6 +276,213 @@ namespace Tests
 			Frames(2);
 			Assert.Equal(0, SpaceCenter.warringPlanets);
 			Assert.All(Engine.FindAll<Ctrl_EnemyMissile_GR>(), m => Assert.Equal(1, m.signal_ObjectDestroyed));
+		}
+
+		[Fact]
+		public void War_is_declared_only_past_its_thresholds()
+		{
+			UnityEngine.Random.InitState(161);
+			Mission();
+			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
+			var moonCity = Find<MoonCity_GR>("MoonCity_GR");
+			Press(KeyCode.Alpha8);
+			MoonNumbers(moon, 60, 60, 60, 62, 30);
+			Assert.Equal(1, moon.signal_IndependentNation);
+
+			// Unapproved: military must pass 81 and intimacy stay under 43.
+			MoonNumbers(moon, 60, 60, 60, 81, 30);
+			Assert.Equal(0, moon.signal_IsRebel);
+			MoonNumbers(moon, 60, 60, 60, 90, 43);
+			Assert.Equal(0, moon.signal_IsRebel);
+
+			// Approved on the panel: intimacy must fall under 3.
+			OpenColony("Moon");
+			Click("image_Independence");
+			Assert.Equal(1, moon.approvedIndependentNationByEarth);
+			MoonNumbers(moon, 60, 60, 60, 90, 3);
+			Assert.Equal(0, moon.signal_IsRebel);
+			MoonNumbers(moon, 60, 60, 60, 90, 2);
+			Assert.Equal(1, moon.signal_IsRebel);
+			Assert.Equal("The MOON declares the WAR to Earth Gov.", SpaceCenter.str_ColonyAssert);
+			Assert.Equal(850, moonCity.city_1_NumRebTroops);
+			Assert.Equal(990, moonCity.city_2_NumRebTroops);
+
+			// A ceasefire after approval costs Earth nothing.
+			Earth.numSDF_EAR = 10000;
+			Earth.levelGuideTech = 4;
+			Frames(1);
+			Click("image_CeaseFire");
+			Assert.Equal(0, moon.signal_IsRebel);
+			Assert.Equal(10000f, Earth.numSDF_EAR);
+			Assert.Equal(4, Earth.levelGuideTech);
+			Assert.Equal(0, moonCity.city_1_NumRebTroops);
+
+			// The second war needs twice the military.
+			MoonNumbers(moon, 60, 60, 60, 162, 0);
+			Assert.Equal(0, moon.signal_IsRebel);
+			MoonNumbers(moon, 60, 60, 60, 163, 0);
+			Assert.Equal(1, moon.signal_IsRebel);
+			Click("image_CeaseFire");
+			Assert.Equal(0, moon.signal_IsRebel);
+
+			// With two planets already at war, no third one declares.
+			var venus = Find<Ctrl_Venus_GR>("Venus_GR");
+			var mars = Find<Ctrl_Mars_GR>("Mars_GR");
+			venus.population_VEN = venus.ecoPower_VEN = venus.sciTech_VEN = venus.milPower_VEN = 300;
+			venus.intimacy_VEN = 0;
+			mars.population_MAR = mars.ecoPower_MAR = mars.sciTech_MAR = mars.milPower_MAR = 300;
+			mars.intimacy_MAR = 0;
+			Frames(2);
+			Assert.Equal(2, SpaceCenter.warringPlanets);
+			MoonNumbers(moon, 60, 60, 60, 500, 0);
+			Assert.Equal(0, moon.signal_IsRebel);
+		}
+
+		[Fact]
+		public void Alien_hit_forces_a_rebel_colony_into_ceasefire()
+		{
+			UnityEngine.Random.InitState(162);
+			Mission();
+			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
+			var moonCity = Find<MoonCity_GR>("MoonCity_GR");
+			Press(KeyCode.Alpha8);
+			MoonNumbers(moon, 60, 60, 60, 62, 30);
+			Assert.Equal(1, moon.signal_IndependentNation);
+
+			// An alien fleet (A) heads for the Moon; as it comes near, the Moon declares war on its panel.
+			Press(KeyCode.A);
+			var alien = Engine.FindAll<Ctrl_AlienDroid_GR>().Single();
+			Assert.True(Until(() => Vector3.Distance(alien.transform.position, moon.transform.position) < 45, 110), "the alien did not come near the Moon");
+			OpenColony("Moon");
+			Click("image_DeclareWar");
+			Assert.Equal(1, moon.signal_IsRebel);
+			Assert.Equal(750, moonCity.city_3_NumRebTroops);
+
+			// Its hit ends the war and brings intimacy back.
+			Assert.True(Until(() => moon.signal_IsRebel == 0, 30), "no alien hit on the Moon");
+			Assert.InRange(moon.intimacy_MOO, 81, 94);
+			Assert.Equal(0, moonCity.city_3_NumRebTroops);
+			Assert.Equal(1, moon.signal_IndependentNation);
+		}
+	}
+
+	public class ColonyWarTests
+	{
+		/// <summary>Wins a city's battle: Campaign, the city (clicked, or Z and its digit), one infantry to the rebel base.</summary>
+		static void WinCity(MonoBehaviour city, int i, int map, bool byKey)
+		{
+			Click("image_ColonyAttackSmall");
+			if (byKey) PressZ(i); else ClickAt(Field<Transform>(city, "point_City_" + i));
+			Assert.Equal(map * 10 + i, View.viewPosition);
+			Assert.Equal(1, SpaceCenter.colonyWarOn);
+			int infantry = Count<Ctrl_GovInfantry_GR>();
+			Click("image_ProduceInfantry");
+			Frames(1);
+			Assert.Equal(infantry + 1, Count<Ctrl_GovInfantry_GR>());
+			Assert.True(Until(() => Field<int>(city, "signal_city_" + i + "_MissionStatus") == 1, 5), "the infantry did not reach the rebel base");
+			Frames(1);
+			Assert.Equal(0, Field<int>(city, "city_" + i + "_NumRebTroops"));
+			Assert.True(Until(() => View.viewPosition == map, 4), "no return to the map");
+			Assert.Equal(0, SpaceCenter.colonyWarOn);
+		}
+
+		[Theory]
+		[InlineData("Moon", 1)]
+		[InlineData("Venus", 2)]
+		[InlineData("Mars", 3)]
+		[InlineData("Mercury", 4)]
+		public void City_map_battles_end_a_civil_war(string planet, int number)
+		{
+			UnityEngine.Random.InitState(17);
+			Mission();
+			var colony = (MonoBehaviour)GameObject.Find(planet + "_GR").GetComponent("Ctrl_" + planet + "_GR");
+			var city = (MonoBehaviour)GameObject.Find(planet + "City_GR").GetComponent(planet + "City_GR");
+			int map = number * 11;
+			Press(KeyCode.Alpha8);
+			Press(KeyCode.F8);
+			Assert.Equal("Out break of Civil War", Field<string>(colony, "colonyInformation"));
+			Assert.Equal(30, Field<int>(colony, "sizeOfDispatchedArmy"));
+
+			OpenCityMap(planet);
+			Assert.Equal(map, View.viewPosition);
+			Assert.True(Shows("Rebels Cities: 4"));
+
+			// City 1, clicked: its battle, an infantry produced, the rebel base reached.
+			WinCity(city, 1, map, false);
+			Assert.Equal(29, Field<int>(colony, "sizeOfDispatchedArmy"));
+			Assert.True(Shows("Gov. Cities: 1"));
+
+			// Movement on city 1 brings its troops back to stand-to.
+			Click("image_ColonyMoveSmall");
+			ClickAt(Field<Transform>(city, "point_City_1"));
+			Assert.Equal(30, Field<int>(colony, "sizeOfDispatchedArmy"));
+			Frames(1);
+			Assert.True(Shows("Gov. Cities: 0"));
+
+			// City 2 by Z and 2; Fallback on it clears its troops and launches the transport home.
+			WinCity(city, 2, map, true);
+			Click("image_ColonyFallbackSmall");
+			ClickAt(Field<Transform>(city, "point_City_2"));
+			Assert.Equal(1, Count<Ctrl_TransportRocketGuidedToEarth_GR>());
+			Assert.Equal(29, Field<int>(colony, "sizeOfDispatchedArmy"));
+			Frames(1);
+			Assert.True(Shows("Gov. Cities: 0"));
+
+			// City 3: the rebels draw a unit every 2.7 s (one draw in twenty sends none); every unit
+			// button produces its own.
+			Click("image_ColonyAttackSmall");
+			PressZ(3);
+			Assert.True(Until(() => Count<Ctrl_RebInfantry_GR>() + Count<Ctrl_RebMissile_GR>() + Count<Ctrl_RebInterceptor_GR>() + Count<Ctrl_RebBomber_GR>() > 0, 6), "no rebel unit");
+			foreach (var (button, count) in new (string, Func<int>)[] {
+				("image_ProduceRailgun", Count<Ctrl_GovInfantry_GR>), ("image_PruduceMissiles", Count<Ctrl_GovMissile_GR>),
+				("image_ProduceAirborne", Count<Ctrl_GovTransporter_GR>), ("image_ProduceInterceptor", Count<Ctrl_GovInterceptor_GR>),
+				("image_ProduceBomber", Count<Ctrl_GovBomber_GR>), ("image_ProduceBattleship", Count<Ctrl_GovBattleship_GR>) })
+			{
+				int before = count();
+				Click(button);
+				Frames(1);
+				Assert.True(count() > before, button + " produced nothing");
+			}
+
+			// Back on the map, cities 3 and 4 won as well: no rebels left, the civil war is over.
+			OpenCityMap(planet);
+			WinCity(city, 3, map, true);
+			WinCity(city, 4, map, false);
+			Frames(1);
+			Assert.Equal(string.Empty, Field<string>(colony, "colonyInformation"));
+			Assert.True(Shows("Rebels Cities: 0"));
+		}
+
+		[Fact]
+		public void Rebel_colony_surrenders_only_when_every_city_is_won()
+		{
+			UnityEngine.Random.InitState(171);
+			Mission();
+			var mercury = Find<Ctrl_Mercury_GR>("Mercury_GR");
+			var city = Find<MercuryCity_GR>("MercuryCity_GR");
+			Press(KeyCode.Alpha8);
+			Press(KeyCode.C);
+			mercury.population_MER = mercury.ecoPower_MER = mercury.sciTech_MER = mercury.milPower_MER = 150;
+			mercury.intimacy_MER = 10;
+			Frames(2);
+			Assert.Equal(1, mercury.signal_IsRebel);
+			Assert.Equal(10, mercury.sizeOfDispatchedArmy);
+
+			// Eight cities won (by Z and digit, City8 by its name) and the colony still fights.
+			OpenCityMap("Mercury");
+			for (int i = 1; i <= 8; i++) WinCity(city, i, 44, i < 8);
+			Assert.Equal(1, mercury.signal_IsRebel);
+			Assert.Equal(750, city.city_9_NumRebTroops);
+
+			// The ninth: the colony surrenders, its panel saying so under its name.
+			WinCity(city, 9, 44, false);
+			Assert.Equal(0, mercury.signal_IsRebel);
+			Assert.Equal(0, mercury.signal_IndependentNation);
+			Assert.Equal(0f, mercury.milPower_MER);
+			Assert.Equal("The MERCURY Surrender", SpaceCenter.str_ColonyAssert);
+			OpenColony("Mercury");
+			Assert.Contains(GUI.LastFrame, d => d.text == "MERCURY");
+			Assert.Contains(GUI.LastFrame, d => d.text == "War Ended");
 		}
 	}
 }
