@@ -98,7 +98,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Colony_founded_by_transport_grows_solves_a_shortage_pays_tax_and_goes_independent()
+		public void Transport_founds_a_colony_that_grows_clears_a_shortage_and_goes_independent()
 		{
 			UnityEngine.Random.InitState(15);
 			Mission();
@@ -230,6 +230,7 @@ namespace Tests
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 			var venus = Find<Ctrl_Venus_GR>("Venus_GR");
+			// Every colony founded (the debug key), Venus grown to some military.
 			Press(KeyCode.Alpha8);
 			venus.milPower_VEN = 30;
 
@@ -263,7 +264,8 @@ namespace Tests
 			Assert.Equal(6, Count<Ctrl_RebelBomberInterceptor_GR>());
 			Assert.All(Engine.FindAll<Ctrl_RebelBomberInterceptor_GR>(), e => Assert.Equal(1, e.affiliation));
 
-			// Ceasefire before any approval: the Moon is loyal again, Earth loses most of its funds and its research.
+			// Ceasefire before any approval: the Moon is loyal again, and Earth (its funds and guidance
+			// research jumped ahead) loses most of its funds and its research.
 			OpenColony("Moon");
 			Earth.numSDF_EAR = 10000;
 			Earth.levelGuideTech = 4;
@@ -307,7 +309,7 @@ namespace Tests
 			Assert.Equal(850, moonCity.city_1_NumRebTroops);
 			Assert.Equal(990, moonCity.city_2_NumRebTroops);
 
-			// A ceasefire after approval costs Earth nothing.
+			// A ceasefire after approval costs Earth nothing (funds and research jumped ahead).
 			Earth.numSDF_EAR = 10000;
 			Earth.levelGuideTech = 4;
 			Frames(1);
