@@ -11,6 +11,8 @@ namespace Tests
 	{
 		public static void MainMenu(bool missionSaved = false)
 		{
+			// Every test plays from the same random numbers, whatever ran before it.
+			UnityEngine.Random.InitState(1);
 			Host.MainMenuScene.MissionSaved = missionSaved;
 			Host.Program.Start();
 		}
