@@ -29,9 +29,11 @@ namespace Host
 			var map = Add<T>(Obj(name, planet.transform.position));
 			void Set(string field, object value) => typeof(T).GetField(field).SetValue(map, value);
 			var pos = planet.transform.position;
+			// The cities stand in front of the planet's collider, so a click on the map hits them first.
+			float front = -planet.GetComponent<SphereCollider>().radius - 0.5f;
 			for (int i = 1; i <= 9; i++)
 			{
-				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3((i - 1) % 3 - 1, (1 - (i - 1) / 3) * 0.45f, -1.5f), tag: i <= 7 ? "City" + i : null);
+				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3((i - 1) % 3 - 1, (1 - (i - 1) / 3) * 0.45f, front), tag: i <= 7 ? "City" + i : null);
 				Sphere(city, 0.25f);
 				Set("point_City_" + i, city.transform);
 
