@@ -53,6 +53,7 @@ namespace UnityEngine
 		public static void MarkPrefab(GameObject go)
 		{
 			go.isPrefab = true;
+			version++;
 			objects.Remove(go);
 			if (byName.TryGetValue(go.name, out var l)) l.Remove(go);
 			foreach (var c in go.components) if (c is MonoBehaviour m) behaviours.Remove(m);
@@ -62,6 +63,7 @@ namespace UnityEngine
 		internal static void Register(GameObject go)
 		{
 			objects.Add(go);
+			version++;
 			Index(go, go.name);
 		}
 		static void Index(GameObject go, string n)
@@ -86,10 +88,21 @@ namespace UnityEngine
 
 		/// <summary>Every live object of the scene (for the host and tests).</summary>
 		public static IEnumerable<GameObject> SceneObjects => objects.Where(g => !g.destroyed);
-		public static IEnumerable<T> FindAll<T>() where T : class => objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<T>()).ToList();
+		public static IEnumerable<T> FindAll<T>() where T : class
+		{
+			// Kept until the scene's objects or components change: the physics and Camera.main ask often.
+			if (found.TryGetValue(typeof(T), out var f) && f.version == version) return (List<T>)f.list;
+			var list = objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<T>()).ToList();
+			found[typeof(T)] = (version, list);
+			return list;
+		}
+		static readonly Dictionary<Type, (int version, object list)> found = new Dictionary<Type, (int, object)>();
+		/// <summary>Counts changes to the scene's objects and components.</summary>
+		internal static int version;
 
 		internal static void ComponentAdded(Component c)
 		{
+			version++;
 			if (!(c is MonoBehaviour m) || c.gameObject.isPrefab) return;
 			behaviours.Add(m);
 			if (!building && c.gameObject.activeInHierarchy) Awake(m);
@@ -203,7 +216,7 @@ namespace UnityEngine
 			foreach (var d in due)
 			{
 				if (d.obj is GameObject go) { go.transform.parent?.children.Remove(go.transform); Kill(go); }
-				else if (d.obj is Component c && !(c is Transform)) { c.destroyed = true; c.gameObject.components.Remove(c); if (c is MonoBehaviour m) behaviours.Remove(m); }
+				else if (d.obj is Component c && !(c is Transform)) { version++; c.destroyed = true; c.gameObject.components.Remove(c); if (c is MonoBehaviour m) behaviours.Remove(m); }
 				else d.obj.destroyed = true;
 			}
 		}
@@ -211,6 +224,7 @@ namespace UnityEngine
 		{
 			if (go.destroyed) return;
 			go.destroyed = true;
+			version++;
 			foreach (var c in go.components) { c.destroyed = true; if (c is MonoBehaviour m) behaviours.Remove(m); }
 			objects.Remove(go);
 			if (byName.TryGetValue(go.name, out var l)) l.Remove(go);
@@ -251,6 +265,7 @@ namespace UnityEngine
 				var n = (Component)Activator.CreateInstance(c.GetType());
 				n.gameObject = go;
 				go.components.Add(n);
+				version++;
 				c.CopyTo(n);
 				map[c] = n;
 				if (n is MonoBehaviour m) behaviours.Add(m);
