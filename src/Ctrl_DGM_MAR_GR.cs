@@ -63,7 +63,7 @@ public class Ctrl_DGM_MAR_GR: MonoBehaviour {
 		// detonates on its own side's army.
 		if (other.gameObject.tag == "Rocket" || other.gameObject.tag == "SpaceMine" || 
 			other.gameObject.tag == "Planet" || other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" ||
-			other.gameObject.tag == "Satelite" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MercuryArmy") {
+			other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MercuryArmy") {
 			ExplosionAndDestroy(2);
 		}
 		

@@ -63,7 +63,7 @@ public class Ctrl_DGM_MER_GR: MonoBehaviour {
 		// depend on the rebel flag.
 		if (other.gameObject.tag == "Rocket" || other.gameObject.tag == "SpaceMine" || 
 			other.gameObject.tag == "Planet" || other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" ||
-			other.gameObject.tag == "Satelite" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MarsArmy") {
+			other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MarsArmy") {
 			ExplosionAndDestroy(2);
 		}
 		

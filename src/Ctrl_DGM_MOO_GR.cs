@@ -62,7 +62,7 @@ public class Ctrl_DGM_MOO_GR: MonoBehaviour {
 		// affect detonation.
 		if (other.gameObject.tag == "Rocket" || other.gameObject.tag == "SpaceMine" || 
 			other.gameObject.tag == "Planet" || other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" ||
-			other.gameObject.tag == "Satelite" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MarsArmy" || other.gameObject.tag == "MercuryArmy") {
+			other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MarsArmy" || other.gameObject.tag == "MercuryArmy") {
 			ExplosionAndDestroy(2);
 		}
 		

@@ -284,7 +284,7 @@ public class Ctrl_EnemyMissile_GR : MonoBehaviour {
 			earth2.numSDF_EAR += 35f;
 			ExplosionAndDestroy(1f);
 		}
-		if ( other.gameObject.tag == "Rocket" || other.gameObject.tag == "Planet" || other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" || other.gameObject.tag == "Satelite" || other.gameObject.tag == "Enemy"
+		if ( other.gameObject.tag == "Rocket" || other.gameObject.tag == "Planet" || other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" || other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy"
 		    || other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" || other.gameObject.tag == "MarsArmy" || other.gameObject.tag == "MercuryArmy") {
 			ExplosionAndDestroy(1f);
 		}

@@ -83,7 +83,7 @@ public class InterceptorMissile_MAR_GR : MonoBehaviour
 		   other.gameObject.tag == "Planet" ||
 		   other.gameObject.tag == "Earth" ||
 		   other.gameObject.tag == "Moon" ||
-		   other.gameObject.tag == "Satelite" ||
+		   other.gameObject.tag == "Satellite" ||
 		   other.gameObject.tag == "Enemy" ||
 		   other.gameObject.tag == "MoonArmy" ||
 		   other.gameObject.tag == "VenusArmy" ||

@@ -98,7 +98,7 @@ public class InterceptorMissile_VEN_GR : MonoBehaviour
         // strings with == needs exact tag names.
         if (other.gameObject.tag == "Rocket" || other.gameObject.tag == "Planet" ||
             other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" ||
-            other.gameObject.tag == "Satelite" || other.gameObject.tag == "Enemy" ||
+            other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy" ||
             other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" ||
             other.gameObject.tag == "MercuryArmy")
         {
