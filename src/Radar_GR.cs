@@ -70,9 +70,9 @@ public class Radar_GR : MonoBehaviour {
 					signal_ReadyEffect = 0;
 				}
 
-				// Only these three names are marked detected; other objects tagged Asteroid get
-				// just the effect.
-				if(hit.collider.gameObject.name == "Asteroid1_GR" || hit.collider.gameObject.name == "Asteroid2_GR" || hit.collider.gameObject.name == "Asteroid3_GR")
+				// Only these three asteroids, and their "(Clone)" copies, are marked detected;
+				// other objects tagged Asteroid get just the effect.
+				if(hit.collider.gameObject.name.StartsWith("Asteroid1_GR") || hit.collider.gameObject.name.StartsWith("Asteroid2_GR") || hit.collider.gameObject.name.StartsWith("Asteroid3_GR"))
 				{
 					hit.collider.gameObject.GetComponent<Ctrl_Asteroid_GR>().signal_IamDetected = 1;		
 				}
