@@ -401,7 +401,7 @@ public class Ctrl_DefensiveBattery_EAR_GR : MonoBehaviour
                 }
                 // The laser uses the same target rules and range formula as the rockets, but its
                 // own 0.8 second cooldown, which guidance tech does not change.
-                if (spaceCenter.signal_LaserGunIsAvailable == 1)
+                if (spaceCenter.signal_SATAvail == 1)
                 {
                     RaycastHit hitSensorBL;
                     if (Physics.Raycast(laserBattery.position, laserBattery.up, out hitSensorBL, distanceMoonToEarth * 0.7f + distanceMoonToEarth * 0.1f * earth.GetComponent<Ctrl_Earth_GR>().levelGuideTech) && signal_ReadyLB == 1)
