@@ -121,19 +121,21 @@ namespace UnityEngine
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static List<Collider> Live() => Engine.FindAll<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
+		// An object made during a frame's Update joins the simulation after its Start (in Unity its first physics step comes in the next frame, after Start).
+		static bool Started(GameObject go) => go.GetComponents<MonoBehaviour>().All(m => m.started || !m.enabled);
 
 		/// <summary>One physics step: rigidbodies move, then triggers that begin to overlap (swept over the step) are told.</summary>
 		internal static void Step(float dt)
 		{
 			foreach (var r in Engine.FindAll<Rigidbody>())
 			{
-				if (r.isKinematic || !r.gameObject.activeInHierarchy) continue;
+				if (r.isKinematic || !r.gameObject.activeInHierarchy || !Started(r.gameObject)) continue;
 				if (r.drag > 0) r.velocity *= Math.Max(0, 1 - r.drag * dt);
 				r.transform.position += r.velocity * dt;
 				if (r.angularVelocity.sqrMagnitude > 0)
 					r.transform.rotation = Quaternion.AngleAxis(r.angularVelocity.magnitude * Mathf.Rad2Deg * dt, r.angularVelocity) * r.transform.rotation;
 			}
-			var cols = Live();
+			var cols = Live().Where(c => Started(c.gameObject)).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			var pos = cols.ToDictionary(c => c, c => c.WorldCenter);
 			var moved = cols.Where(c => c.attachedRigidbody != null).ToList();
