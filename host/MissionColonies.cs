@@ -29,7 +29,11 @@ namespace Host
 			var colony = planet.GetComponent<TColony>();
 			void Set(string field, object value) => typeof(TColony).GetField(field).SetValue(colony, value);
 
-			Set("launchPoint", Obj("LaunchPoint", pos + new Vector3(0, r + 0.4f, 0), p).transform);
+			// Rebel missiles turn at most 0.3 degrees a frame: they leave from the side facing Earth, pointing at it.
+			var toEarth = (EarthPos - pos).normalized;
+			var launchPoint = Obj("LaunchPoint", pos + toEarth * (r + 0.4f), p);
+			launchPoint.transform.rotation = Quaternion.FromToRotation(Vector3.up, toEarth);
+			Set("launchPoint", launchPoint.transform);
 			Set("launchfleetPoint", Obj("LaunchFleetPoint", pos + new Vector3(r + 0.8f, 0, 0), p).transform);
 			Set("launchbomberPoint", Obj("LaunchBomberPoint", pos + new Vector3(-r - 0.8f, 0, 0), p).transform);
 
@@ -74,7 +78,7 @@ namespace Host
 
 			Set("transportRocketToEarth", Prefab(Unit<Ctrl_TransportRocketGuidedToEarth_GR>(armyTag + "TransportToEarth_GR", "Rocket", 0.2f)));
 
-			// The colony's battery: four turrets around the planet pointing outward.
+			// The colony's battery: turrets around the planet pointing outward, children of the battery that turns them.
 			var battery = Add<TBattery>(Obj(armyTag + "Battery_GR", pos, p));
 			var dgm = Prefab(Unit<TBatteryMissile>(armyTag + "DGM_GR", armyTag, 0.1f));
 			typeof(TBattery).GetField("rocketDGM").SetValue(battery, dgm);
@@ -83,7 +87,7 @@ namespace Host
 				var f = typeof(TBattery).GetField("battery" + i);
 				if (f == null) continue;
 				var rot = Quaternion.Euler(0, 0, 60 * (i - 1));
-				var t = Obj("Battery" + i, pos + rot * new Vector3(0, r + 0.3f, 0), p);
+				var t = Obj("Battery" + i, pos + rot * new Vector3(0, r + 0.3f, 0), battery.transform);
 				t.transform.rotation = rot;
 				f.SetValue(battery, t.transform);
 			}

@@ -89,11 +89,12 @@ namespace Host
 			for (int i = 1; i <= 6; i++)
 			{
 				var rot = Quaternion.Euler(0, 0, 60 * (i - 1) + 30);
-				var t = Obj("Battery" + i, EarthPos + rot * new Vector3(0, 2.6f, 0), e);
+				// Children of the battery, which turns them around Earth to sweep their rays.
+				var t = Obj("Battery" + i, EarthPos + rot * new Vector3(0, 2.6f, 0), battery.transform);
 				t.transform.rotation = rot;
 				typeof(Ctrl_DefensiveBattery_EAR_GR).GetField("battery" + i).SetValue(battery, t.transform);
 			}
-			battery.laserBattery = Obj("LaserBattery", EarthPos + new Vector3(0, -2.6f, 0), e).transform;
+			battery.laserBattery = Obj("LaserBattery", EarthPos + new Vector3(0, -2.6f, 0), battery.transform).transform;
 			battery.laserBattery.rotation = Quaternion.Euler(0, 0, 180);
 		}
 	}

@@ -32,7 +32,8 @@ namespace Host
 			sc.raserLauncherR = Obj("RaserLauncherR", EarthPos + new Vector3(0.25f, 2.9f, 0), e).transform;
 			sc.raserLauncherLL = Obj("RaserLauncherLL", EarthPos + new Vector3(-0.5f, 2.9f, 0), e).transform;
 			sc.raserLauncherRR = Obj("RaserLauncherRR", EarthPos + new Vector3(0.5f, 2.9f, 0), e).transform;
-			sc.launcherSpace = Obj("SCLauncherSpace", EarthPos + new Vector3(0, 3.6f, 0), e).transform;
+			// The space launcher (fleets and battleships) stands beside the main launcher.
+			sc.launcherSpace = Obj("SCLauncherSpace", EarthPos + new Vector3(1f, 3.6f, 0), e).transform;
 			sc.aimPoint = Obj("AimPoint", EarthPos + new Vector3(0, 6f, 0), e).transform;
 
 			var sat = Unit<Ctrl_SatelliteRocket_GR>("SatelliteRocket_GR", "Satellite");
@@ -47,10 +48,21 @@ namespace Host
 			var mine = Unit<Ctrl_SpaceMine_GR>("SpaceMine_GR", "SpaceMine", 0.3f);
 			var detector = Unit<Ctrl_Detector_GR>("Detector_GR");
 			var radar = Obj("Radar_GR", 0, 0, 0, detector.transform);
-			Add<Radar_GR>(radar);
+			var radarGR = Add<Radar_GR>(radar);
+			// The radar's three arms point 125 degrees apart: with its 15-degree turn a step their rays sweep the circle every 5 degrees in 8 steps.
+			for (int i = 1; i <= 3; i++)
+			{
+				var p = Obj("pointRadar" + i, 0, 0, 0, radar.transform);
+				p.transform.localRotation = Quaternion.Euler(0, 0, 125 * (i - 1));
+				p.transform.localPosition = p.transform.localRotation * new Vector3(0, 0.5f, 0);
+				typeof(Radar_GR).GetField("pointRadar" + i).SetValue(radarGR, p.transform);
+			}
 			var det = detector.GetComponent<Ctrl_Detector_GR>();
 			det.spaceMine = Prefab(mine);
 			det.asteroid_OneTime = Asteroid<Ctrl_Asteroid_GR>("AsteroidOneTime_GR");
+			// Mines drop behind the detector; its one-off asteroid appears far ahead, for its radar to find.
+			det.point_SpaceMine = Obj("point_SpaceMine", 0, -1, 0, detector.transform).transform;
+			det.pos_Asteroid_OneTime = Obj("pos_Asteroid_OneTime", 0, 40, 0, detector.transform).transform;
 			sc.detector = Prefab(detector);
 
 			var defensive = Unit<Ctrl_DGM_EAR_GR>("DefensiveMissileTransporter_GR", "Rocket", 0.1f);
@@ -68,7 +80,8 @@ namespace Host
 			{
 				var added = Unit<Ctrl_MultipleRocket_GR>("AddedMP" + i);
 				added.transform.SetParent(mp.transform, false);
-				added.transform.localPosition = new Vector3((i % 2 == 0 ? 1 : -1) * 0.25f * ((i + 1) / 2), -0.2f * ((i + 1) / 2), 0);
+				// Just behind the rocket's sides: at the launcher all of them stay outside Earth's 2.4 crash radius.
+				added.transform.localPosition = new Vector3((i % 2 == 0 ? 1 : -1) * 0.25f * ((i + 1) / 2), -0.1f * ((i + 1) / 2), 0);
 				typeof(NumMP_GR).GetField("addedMP" + i).SetValue(numMP, added);
 			}
 			sc.multipleRocket = Prefab(mp);
