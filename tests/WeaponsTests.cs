@@ -219,6 +219,40 @@ namespace Tests
 		}
 	}
 
+	public class WeaponRulesTests
+	{
+		[Fact]
+		public void Bursts_grow_with_the_level_and_R_fires_without_stock()
+		{
+			Start();
+			var sc = SpaceCenter;
+			sc.signal_MultipleRocketIsAvailable = 1;
+			sc.signal_SATAvail = 1;
+			Press(KeyCode.I);
+			Press(KeyCode.U);
+			int rockets = sc.numMultipleRocket, guns = sc.numLaserGun;
+
+			Launch("image_MultipleRocketButtonSmall");
+			Frames(20);
+			Assert.Equal(rockets - 1, sc.numMultipleRocket);
+			Assert.Equal(5 + 6, Count("MultipleRocket_GR(Clone)"));
+			// Above level 3 every rocket of the burst carries all six added rockets.
+			Assert.Equal(11 * 7, Engine.FindAll<Ctrl_MultipleRocket_GR>().Count(r => r.gameObject.activeInHierarchy));
+
+			Launch("image_LaserGunButtonSmall");
+			Frames(30);
+			Assert.Equal(guns - 1, sc.numLaserGun);
+			Assert.Equal(8 + 2 * 6, Count("LaserGun_GR(Clone)"));
+			Seconds(1.5f);
+			Input.Hold(KeyCode.R);
+			Frames(40);
+			Input.Release(KeyCode.R);
+			Frames(1);
+			Assert.Equal(8 + 2 * 6, Count("LaserGun_GR(Clone)"));
+			Assert.Equal(guns - 1, sc.numLaserGun);
+		}
+	}
+
 	public class FleetTests
 	{
 		static int ActiveEscorts(GameObject formation) => Engine.FindAll<Ctrl_SpaceInterceptor_GR>().Count(e => e.transform.root == formation.transform && e.gameObject.activeInHierarchy);
@@ -261,6 +295,70 @@ namespace Tests
 			for (int i = 0; i < 10 && battleship; i++) Seconds(0.5f);
 			Assert.False(battleship, "the battleship did not come home");
 			Assert.Equal(battleships, sc.numSpaceBattleship);
+		}
+	}
+
+	public class FleetRulesTests
+	{
+		static Ctrl_SpaceBattleship_GR LaunchBattleship()
+		{
+			Start();
+			Press(KeyCode.Alpha8);
+			Press(KeyCode.I);
+			Launch("image_SpaceBattleshipButtonSmall");
+			Frames(2);
+			return GameObject.Find("SpaceBattleship_GR(Clone)").GetComponentInChildren<Ctrl_SpaceBattleship_GR>();
+		}
+
+		[Fact]
+		public void Return_button_toggles_and_Earth_takes_the_unit_back_once()
+		{
+			var battleship = LaunchBattleship();
+			var sc = SpaceCenter;
+			int stock = sc.numSpaceBattleship;
+			// At level 1 the battleship flies without escorts.
+			Assert.Equal(0, Engine.FindAll<Ctrl_SpaceInterceptor_GR>().Count(e => e.gameObject.activeInHierarchy));
+			Frames(20);
+			Click("image_ReturnToBaseButton");
+			Assert.Equal(1, battleship.signal_ReturnToBase);
+			Click("image_ReturnToBaseButton");
+			Assert.Equal(0, battleship.signal_ReturnToBase);
+			Click("image_ReturnToBaseButton");
+			Assert.Equal(1, battleship.signal_ReturnToBase);
+			for (int i = 0; i < 10 && battleship; i++) Seconds(0.5f);
+			Assert.False(battleship, "the battleship did not come home");
+			Seconds(1);
+			Assert.Equal(stock + 1, sc.numSpaceBattleship);
+		}
+
+		[Fact]
+		public void Low_fuel_turns_the_unit_home_for_good()
+		{
+			var battleship = LaunchBattleship();
+			var sc = SpaceCenter;
+			int stock = sc.numSpaceBattleship;
+			// Turned away from the Moon, boosted out beyond Earth's pull, then circling on the booster
+			// until the tank runs low.
+			Input.Hold(KeyCode.D);
+			Frames(20);
+			Input.Release(KeyCode.D);
+			Frames(100);
+			Input.Hold(KeyCode.V);
+			Frames(150);
+			Input.Hold(KeyCode.S);
+			for (int i = 0; i < 600 && battleship.signal_ReturnToBase == 0; i++) Frames(1);
+			Release();
+			Assert.Equal(1, battleship.signal_ReturnToBase);
+			Assert.True(battleship.fuelForRocket < 12);
+			Frames(2);
+			Assert.False(Drawn("image_ReturnToBaseButton"), "a unit low on fuel can be called back from its return");
+			float far = Vector3.Distance(battleship.transform.position, Earth.transform.position);
+			Input.Hold(KeyCode.D);
+			for (int i = 0; i < 30 && battleship; i++) Seconds(0.5f);
+			Release();
+			Assert.True(far > 16, "it was still in Earth's pull");
+			Assert.False(battleship, "the battleship did not come home");
+			Assert.Equal(stock + 1, sc.numSpaceBattleship);
 		}
 	}
 
@@ -307,6 +405,63 @@ namespace Tests
 			Assert.True(earthMissiles > 0, "Earth's battery fired no guided missile");
 			Assert.True(lasers > 0, "Earth's laser battery did not fire");
 			Assert.All(costs, c => Assert.InRange(c, 1, 3));
+		}
+	}
+
+	public class BatteryRulesTests
+	{
+		[Fact]
+		public void Each_launcher_of_Earths_battery_waits_its_cooldown()
+		{
+			Start();
+			SatelliteToMoon();
+			Press(KeyCode.I);
+			// Guidance tech 6: a launcher reloads in 7 - 6 = 1 s.
+			Press(KeyCode.U);
+			Press(KeyCode.P);
+			var battery = Find<Ctrl_DefensiveBattery_EAR_GR>("DefensiveBattery_EAR_GR");
+			var launchers = new[] { battery.battery1, battery.battery2, battery.battery3, battery.battery4, battery.battery5, battery.battery6 };
+			var shots = new List<(int launcher, float time, float cost)>();
+			Watch(60 * 14, (missile, funds) =>
+			{
+				int nearest = Enumerable.Range(0, 6).OrderBy(i => Vector3.Distance(launchers[i].position, missile.transform.position)).First();
+				shots.Add((nearest, Time.time, -funds));
+			}, "DGM_EAR_GR(Clone)");
+			var again = shots.GroupBy(s => s.launcher).Where(g => g.Count() > 1).ToList();
+			Assert.NotEmpty(again);
+			foreach (var launcher in again)
+			{
+				var times = launcher.Select(s => s.time).ToList();
+				for (int i = 1; i < times.Count; i++) Assert.True(times[i] - times[i - 1] > 1, $"launcher {launcher.Key + 1} fired again after {times[i] - times[i - 1]:F2} s");
+			}
+			Assert.All(shots, s => Assert.InRange(s.cost, 1, 3));
+		}
+
+		[Fact]
+		public void A_loyal_colonys_battery_spares_Earths_units()
+		{
+			Start();
+			Press(KeyCode.Alpha8);
+			Press(KeyCode.I);
+			Press(KeyCode.P);
+			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
+			// The Moon accepts a ceasefire in its view: loyal again, its battery still armed.
+			Click("image_MoonGeneralCSmall");
+			Frames(40);
+			Click("image_CeaseFire");
+			Assert.Equal(0, moon.signal_IsRebel);
+			Assert.True(moon.milPower_MOO > 3);
+			Launch("image_NuclearMissileButtonSmall");
+			var missile = GameObject.Find("NuclearMissile_GR(Clone)").transform;
+			float closest = float.MaxValue;
+			int shots = 0;
+			for (int i = 0; i < 60 * 4; i++)
+			{
+				Watch(1, (dgm, funds) => shots++, "MoonArmyDGM_GR(Clone)");
+				if (missile) closest = Math.Min(closest, Vector3.Distance(missile.position, moon.transform.position));
+			}
+			Assert.True(closest < 5, "the missile never came into the battery's range");
+			Assert.Equal(0, shots);
 		}
 	}
 }
