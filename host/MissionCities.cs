@@ -18,23 +18,27 @@ namespace Host
 			Obj("SRStart", 0, -2000);
 			Obj("SREnd", 10, -2000);
 			var view = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
-			City<MoonCity_GR>("MoonCity_GR", b.moon, "moon", 1000, view);
-			City<VenusCity_GR>("VenusCity_GR", b.venus, "venus", 1100, view);
-			City<MarsCity_GR>("MarsCity_GR", b.mars, "mars", 1200, view);
-			City<MercuryCity_GR>("MercuryCity_GR", b.mercury, "mercury", 1300, view);
+			// The map views' cameras (ctrl_view_gr.cs, views 11 22 33 44) stand at z -3.5, -7, -3.5, -3.5.
+			City<MoonCity_GR>("MoonCity_GR", b.moon, "moon", 1000, view, -3.5f);
+			City<VenusCity_GR>("VenusCity_GR", b.venus, "venus", 1100, view, -7f);
+			City<MarsCity_GR>("MarsCity_GR", b.mars, "mars", 1200, view, -3.5f);
+			City<MercuryCity_GR>("MercuryCity_GR", b.mercury, "mercury", 1300, view, -3.5f);
 		}
 
-		static void City<T>(string name, GameObject planet, string prefix, float fieldY, Ctrl_View_GR view) where T : MonoBehaviour, new()
+		static void City<T>(string name, GameObject planet, string prefix, float fieldY, Ctrl_View_GR view, float mapCameraZ) where T : MonoBehaviour, new()
 		{
 			var map = Add<T>(Obj(name, planet.transform.position));
 			void Set(string field, object value) => typeof(T).GetField(field).SetValue(map, value);
 			var pos = planet.transform.position;
 			// The cities stand in front of the planet's collider, so a click on the map hits them first.
 			float front = -planet.GetComponent<SphereCollider>().radius - 0.5f;
+			// The grid is sized to its distance from the map's camera, so every map shows it alike (as the
+			// Moon's, 2.1 away): Mercury's, 1 away, would else spread under the top bar and off the screen.
+			float scale = (front - mapCameraZ) / 2.1f;
 			for (int i = 1; i <= 9; i++)
 			{
-				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3((i - 1) % 3 - 1, (1 - (i - 1) / 3) * 0.45f, front), tag: i <= 7 ? "City" + i : null);
-				Sphere(city, 0.25f);
+				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3(((i - 1) % 3 - 1) * scale, (1 - (i - 1) / 3) * 0.45f * scale, front), tag: i <= 7 ? "City" + i : null);
+				Sphere(city, 0.25f * scale);
 				Set("point_City_" + i, city.transform);
 
 				var field = new Vector3(1000 + 30 * i, fieldY, 0);

@@ -79,7 +79,8 @@ namespace Host
 
 			Set("transportRocketToEarth", Prefab(Unit<Ctrl_TransportRocketGuidedToEarth_GR>(armyTag + "TransportToEarth_GR", "Rocket", 0.2f)));
 
-			// The colony's battery: four turrets around the planet pointing outward.
+			// The colony's battery: turrets around the planet pointing outward, children of the battery, which
+			// turns itself 1 degree a frame, so that their rays sweep around the planet.
 			var battery = Add<TBattery>(Obj(armyTag + "Battery_GR", pos, p));
 			var dgm = Prefab(Unit<TBatteryMissile>(armyTag + "DGM_GR", armyTag, 0.1f));
 			typeof(TBattery).GetField("rocketDGM").SetValue(battery, dgm);
@@ -88,7 +89,7 @@ namespace Host
 				var f = typeof(TBattery).GetField("battery" + i);
 				if (f == null) continue;
 				var rot = Quaternion.Euler(0, 0, 60 * (i - 1));
-				var t = Obj("Battery" + i, pos + rot * new Vector3(0, r + 0.3f, 0), p);
+				var t = Obj("Battery" + i, pos + rot * new Vector3(0, r + 0.3f, 0), battery.transform);
 				t.transform.rotation = rot;
 				f.SetValue(battery, t.transform);
 			}

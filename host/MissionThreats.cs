@@ -93,14 +93,15 @@ namespace Host
 			var battery = Add<Ctrl_DefensiveBattery_EAR_GR>(Obj("DefensiveBattery_EAR_GR", EarthPos, e));
 			battery.rocketDGM = Prefab(Unit<Ctrl_DGM_EAR_GR>("DGM_EAR_GR", "Rocket", 0.1f));
 			battery.laserDL = Prefab(Unit<Ctrl_Laser_GR>("Laser_GR", "Rocket", 0.1f));
+			// The turrets are children of the battery, which turns itself 1 degree a frame: their rays sweep around Earth.
 			for (int i = 1; i <= 6; i++)
 			{
 				var rot = Quaternion.Euler(0, 0, 60 * (i - 1) + 30);
-				var t = Obj("Battery" + i, EarthPos + rot * new Vector3(0, 2.6f, 0), e);
+				var t = Obj("Battery" + i, EarthPos + rot * new Vector3(0, 2.6f, 0), battery.transform);
 				t.transform.rotation = rot;
 				typeof(Ctrl_DefensiveBattery_EAR_GR).GetField("battery" + i).SetValue(battery, t.transform);
 			}
-			battery.laserBattery = Obj("LaserBattery", EarthPos + new Vector3(0, -2.6f, 0), e).transform;
+			battery.laserBattery = Obj("LaserBattery", EarthPos + new Vector3(0, -2.6f, 0), battery.transform).transform;
 			battery.laserBattery.rotation = Quaternion.Euler(0, 0, 180);
 		}
 	}

@@ -347,14 +347,18 @@ namespace Tests
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 			var moonCity = Find<MoonCity_GR>("MoonCity_GR");
-			Press(KeyCode.Alpha8);
-			MoonNumbers(moon, 60, 60, 60, 62, 30);
-			Assert.Equal(1, moon.signal_IndependentNation);
 
-			// An alien fleet (A) heads for the Moon; as it comes near, the Moon declares war on its panel.
+			// An alien fleet (A) heads for the Moon, at a random speed. No colony is founded yet, so no
+			// battery is armed: founded before, Mars' battery (on the alien's way) would shoot a slow
+			// alien down, and the Moon's own growth would declare its war before the alien came.
 			Press(KeyCode.A);
 			var alien = Engine.FindAll<Ctrl_AlienDroid_GR>().Single();
 			Assert.True(Until(() => Vector3.Distance(alien.transform.position, moon.transform.position) < 45, 110), "the alien did not come near the Moon");
+
+			// As it comes near, every colony is founded (8), the Moon grows independent and declares war on its panel.
+			Press(KeyCode.Alpha8);
+			MoonNumbers(moon, 60, 60, 60, 62, 30);
+			Assert.Equal(1, moon.signal_IndependentNation);
 			OpenColony("Moon");
 			Click("image_DeclareWar");
 			Assert.Equal(1, moon.signal_IsRebel);
