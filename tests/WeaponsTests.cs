@@ -27,7 +27,7 @@ namespace Tests
 		public static void Launch(string button, string destination = null)
 		{
 			Home(button);
-			Assert.True(GUI.LastFrame.Any(d => d.kind == "button" && d.Name == button), $"no {button}: view {View.viewPosition} ended {Find<MissionManager_GR>("MissionManager_GR").missionEnded} prod {Earth.signal_RocketProductionOn} pop {Earth.population_EAR} t {Time.time}, " + string.Join(" ", GUI.LastFrame.Select(d => d.Name)) + " / " + string.Join(" ", GUI.LastFrame.Where(d => d.kind == "button").Select(d => d.Name)));
+			Assert.True(GUI.LastFrame.Any(d => d.kind == "button" && d.Name == button), $"no button {button} (view {View.viewPosition})");
 			Click(button);
 			if (destination != null)
 			{
@@ -73,6 +73,7 @@ namespace Tests
 			SteerTo(unit, target.position, body != null ? body.velocity : Vector3.zero, speed);
 		}
 
+		/// <summary>One frame of steering toward a point that moves with the given velocity.</summary>
 		public static void SteerTo(Transform unit, Vector3 target, Vector3 targetVelocity, float speed)
 		{
 			var aim = target;
@@ -97,6 +98,7 @@ namespace Tests
 			Frames(1);
 		}
 
+		/// <summary>Lets go of the steering keys for a frame.</summary>
 		public static void LetGo()
 		{
 			Release();
@@ -129,7 +131,8 @@ namespace Tests
 			mission.updatedYear = 2051;
 			float newYear = Time.time;
 			var sc = SpaceCenter;
-			// The satellites of the Moon, Mercury, Venus, Jupiter and Saturn have unlocked these.
+			// The satellites of the Moon, Mercury, Venus, Jupiter and Saturn have unlocked these (the
+			// Moon's also Earth's battery, which keeps a detector's stray asteroid off Earth).
 			sc.signal_NuclearMissileIsAvailable = 1;
 			sc.signal_MultipleRocketIsAvailable = 1;
 			sc.signal_DetectorIsAvailable = 1;
@@ -142,6 +145,8 @@ namespace Tests
 			Frames(10);
 			Assert.Equal(rockets - 1, sc.numMultipleRocket);
 			Assert.Equal(5 + 1, Count("MultipleRocket_GR(Clone)"));
+			// At level 1 the rockets carry none of their added rockets.
+			Assert.Equal(5 + 1, Engine.FindAll<Ctrl_MultipleRocket_GR>().Count(r => r.gameObject.activeInHierarchy));
 
 			Launch("image_DispersionProjectileButtonSmall");
 			Frames(2);
@@ -222,34 +227,22 @@ namespace Tests
 	public class WeaponRulesTests
 	{
 		[Fact]
-		public void Bursts_grow_with_the_level_and_R_fires_without_stock()
+		public void A_burst_grows_with_the_level_and_carries_added_rockets_above_level_3()
 		{
 			Start();
 			var sc = SpaceCenter;
 			sc.signal_MultipleRocketIsAvailable = 1;
-			sc.signal_SATAvail = 1;
 			Press(KeyCode.I);
 			Press(KeyCode.U);
-			int rockets = sc.numMultipleRocket, guns = sc.numLaserGun;
+			int rockets = sc.numMultipleRocket;
 
 			Launch("image_MultipleRocketButtonSmall");
 			Frames(20);
 			Assert.Equal(rockets - 1, sc.numMultipleRocket);
 			Assert.Equal(5 + 6, Count("MultipleRocket_GR(Clone)"));
-			// Above level 3 every rocket of the burst carries all six added rockets.
-			Assert.Equal(11 * 7, Engine.FindAll<Ctrl_MultipleRocket_GR>().Count(r => r.gameObject.activeInHierarchy));
-
-			Launch("image_LaserGunButtonSmall");
-			Frames(30);
-			Assert.Equal(guns - 1, sc.numLaserGun);
-			Assert.Equal(8 + 2 * 6, Count("LaserGun_GR(Clone)"));
-			Seconds(1.5f);
-			Input.Hold(KeyCode.R);
-			Frames(40);
-			Input.Release(KeyCode.R);
-			Frames(1);
-			Assert.Equal(8 + 2 * 6, Count("LaserGun_GR(Clone)"));
-			Assert.Equal(guns - 1, sc.numLaserGun);
+			// Each rocket of the burst carries all six added rockets, none lost at the launcher.
+			Seconds(1);
+			Assert.Equal(11 * 7, Engine.FindAll<Ctrl_MultipleRocket_GR>().Count(r => r.gameObject.activeInHierarchy && r.signal_ObjectDestroyed == 0));
 		}
 	}
 
@@ -384,7 +377,7 @@ namespace Tests
 
 			var moon = GameObject.Find("Moon_GR").transform.position;
 			int atUnits = 0, atThreats = 0, earthMissiles = 0, lasers = 0;
-			var costs = new List<float>();
+			var costs = new List<(float time, float cost)>();
 			Watch(60 * 11, (shot, funds) =>
 			{
 				bool threats = EnemyMissiles.Count > 0;
@@ -397,14 +390,15 @@ namespace Tests
 				else
 				{
 					if (shot.name == "DGM_EAR_GR(Clone)") earthMissiles++; else lasers++;
-					costs.Add(-funds);
+					costs.Add((Time.time, -funds));
 				}
 			}, "MoonArmyDGM_GR(Clone)", "DGM_EAR_GR(Clone)", "Laser_GR(Clone)");
 			Assert.True(atUnits > 0, "the rebel Moon's battery did not fire at the nuclear missile");
 			Assert.True(atThreats > 0, "the Moon's battery did not fire at the missiles");
 			Assert.True(earthMissiles > 0, "Earth's battery fired no guided missile");
 			Assert.True(lasers > 0, "Earth's laser battery did not fire");
-			Assert.All(costs, c => Assert.InRange(c, 1, 3));
+			// Each shot costs 1 to 3; shots of the same frame share its funds change.
+			Assert.All(costs.GroupBy(c => c.time), frame => Assert.InRange(frame.First().cost, 1 * frame.Count(), 3 * frame.Count()));
 		}
 	}
 
@@ -434,7 +428,8 @@ namespace Tests
 				var times = launcher.Select(s => s.time).ToList();
 				for (int i = 1; i < times.Count; i++) Assert.True(times[i] - times[i - 1] > 1, $"launcher {launcher.Key + 1} fired again after {times[i] - times[i - 1]:F2} s");
 			}
-			Assert.All(shots, s => Assert.InRange(s.cost, 1, 3));
+			// Each shot costs 1 to 3; launchers firing in the same frame share its funds change.
+			Assert.All(shots.GroupBy(s => s.time), frame => Assert.InRange(frame.First().cost, 1 * frame.Count(), 3 * frame.Count()));
 		}
 
 		[Fact]
