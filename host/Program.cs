@@ -34,6 +34,7 @@ namespace Host
 			Engine.RegisterScene("MainMenu_SC", MainMenuScene.Build);
 			Engine.RegisterScene("Mission_SC", MissionScene.Build);
 			Time.timeScale = 1;
+			Input.Clear();
 			Engine.LoadScene("MainMenu_SC");
 		}
 

@@ -62,6 +62,7 @@ namespace UnityEngine
 
 		/// <summary>Queues a click at a GUI point (origin top left) for the next frame.</summary>
 		public static void QueueClick(float x, float y) => clicks.Enqueue(new Vector2(x, y));
+		internal static void ClearClicks() => clicks.Clear();
 		internal static void BeginFrame() { current = new List<Drawn>(); click = clicks.Count > 0 ? clicks.Dequeue() : (Vector2?)null; }
 		internal static void EndFrame() { LastFrame = current; click = null; }
 		internal static Vector2? PendingClick => clicks.Count > 0 ? clicks.Peek() : (Vector2?)null;
@@ -141,6 +142,14 @@ namespace UnityEngine
 		public static void Click(float x, float y) { mousePosition = new Vector3(x, Screen.height - y, 0); mouseDownNext = true; GUI.QueueClick(x, y); }
 		/// <summary>Touches for the next frame only, at screen points (origin bottom left).</summary>
 		public static void SetTouches(params Touch[] touches) => touchesNext = touches.ToList();
+
+		/// <summary>No key, click or touch pending or held: the input of a fresh start.</summary>
+		public static void Clear()
+		{
+			held.Clear(); down.Clear(); up.Clear(); queued.Clear(); releaseNext.Clear(); touchesNext.Clear();
+			mouseDownNext = false;
+			GUI.ClearClicks();
+		}
 
 		internal static void BeginFrame()
 		{
