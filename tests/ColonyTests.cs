@@ -100,7 +100,6 @@ namespace Tests
 		[Fact]
 		public void Transport_founds_a_colony_that_grows_clears_a_shortage_and_goes_independent()
 		{
-			UnityEngine.Random.InitState(15);
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 
@@ -189,7 +188,6 @@ namespace Tests
 		[Fact]
 		public void Independence_needs_every_threshold_and_a_second_one_twice_as_much()
 		{
-			UnityEngine.Random.InitState(151);
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 			Press(KeyCode.Alpha8);
@@ -226,7 +224,6 @@ namespace Tests
 		[Fact]
 		public void Rebel_colony_attacks_Earth_a_loyal_one_helps_and_ceasefire_ends_it()
 		{
-			UnityEngine.Random.InitState(16);
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 			var venus = Find<Ctrl_Venus_GR>("Venus_GR");
@@ -283,7 +280,6 @@ namespace Tests
 		[Fact]
 		public void War_is_declared_only_past_its_thresholds()
 		{
-			UnityEngine.Random.InitState(161);
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 			var moonCity = Find<MoonCity_GR>("MoonCity_GR");
@@ -343,7 +339,6 @@ namespace Tests
 		[Fact]
 		public void Alien_hit_forces_a_rebel_colony_into_ceasefire()
 		{
-			UnityEngine.Random.InitState(162);
 			Mission();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 			var moonCity = Find<MoonCity_GR>("MoonCity_GR");
@@ -399,7 +394,6 @@ namespace Tests
 		[InlineData("Mercury", 4)]
 		public void City_map_battles_end_a_civil_war(string planet, int number)
 		{
-			UnityEngine.Random.InitState(17);
 			Mission();
 			var colony = (MonoBehaviour)GameObject.Find(planet + "_GR").GetComponent("Ctrl_" + planet + "_GR");
 			var city = (MonoBehaviour)GameObject.Find(planet + "City_GR").GetComponent(planet + "City_GR");
@@ -462,7 +456,6 @@ namespace Tests
 		[Fact]
 		public void Rebel_colony_surrenders_only_when_every_city_is_won()
 		{
-			UnityEngine.Random.InitState(171);
 			Mission();
 			var mercury = Find<Ctrl_Mercury_GR>("Mercury_GR");
 			var city = Find<MercuryCity_GR>("MercuryCity_GR");
