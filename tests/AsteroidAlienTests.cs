@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -11,6 +12,8 @@ namespace Tests
 		static LanguageManager_GR Lang => Find<LanguageManager_GR>("LanguageManager_GR");
 		static AlienManager_GR Aliens => Find<AlienManager_GR>("Alien_Manager_GR");
 		static Ctrl_Asteroid_GR[] Asteroids => Engine.FindAll<Ctrl_Asteroid_GR>().Where(a => a.signal_ObjectDestroyed == 0).ToArray();
+		/// <summary>What a droid loses a point to when it touches it (Ctrl_AlienDroid_GR.OnTriggerEnter).</summary>
+		static readonly string[] Hurts = { "Rocket", "SpaceMine", "Enemy", "MoonArmy", "VenusArmy", "MarsArmy", "MercuryArmy" };
 		static Ctrl_AlienDroid_GR[] Droids => Engine.FindAll<Ctrl_AlienDroid_GR>().Where(a => a.signal_ObjectDestroyed == 0).ToArray();
 
 		/// <summary>Runs frames until the condition holds or the time is up; true if it held.</summary>
@@ -48,9 +51,33 @@ namespace Tests
 			Frames(1);
 		}
 
-		/// <summary>Closest distance of two moving points over a frame, from their offsets at its start and end.</summary>
+		/// <summary>
+		/// Where a body at <paramref name="at"/> moving straight on with <paramref name="v"/> first comes
+		/// within <paramref name="r"/> of <paramref name="centre"/> (where it is, if it is already inside);
+		/// if its course passes farther off, the point at <paramref name="r"/> toward its closest approach.
+		/// </summary>
+		static Vector3 Crossing(Vector3 at, Vector3 v, Vector3 centre, float r)
+		{
+			var rel = at - centre;
+			rel.z = 0;
+			v.z = 0;
+			if (v.sqrMagnitude < 1e-6f) return centre + rel.normalized * r;
+			float b = Vector3.Dot(rel, v) / v.sqrMagnitude;
+			var closest = rel + v * Mathf.Max(0, -b);
+			if (closest.magnitude >= r) return centre + closest.normalized * r;
+			float t = -b - Mathf.Sqrt(b * b - (rel.sqrMagnitude - r * r) / v.sqrMagnitude);
+			return centre + rel + v * Mathf.Max(0, t);
+		}
+
+		/// <summary>
+		/// Closest distance of two moving points over a frame, from their offsets at its start and end,
+		/// in the play plane: a shot or droid spent in a frame's physics step is parked off the plane
+		/// (z 2000 / 500) by its own Update later in that same frame, but keeps its x and y.
+		/// </summary>
 		static float Closest(Vector3 from, Vector3 to)
 		{
+			from.z = 0;
+			to.z = 0;
 			var d = to - from;
 			float t = d.sqrMagnitude < 1e-12f ? 1 : Mathf.Clamp01(-Vector3.Dot(from, d) / d.sqrMagnitude);
 			return (from + d * t).magnitude;
@@ -73,7 +100,9 @@ namespace Tests
 			var points = new[] { manager.pointAsteroidEAR1, manager.pointAsteroidEAR2, manager.pointAsteroidEAR3, manager.pointAsteroidEAR4, manager.pointAsteroidEAR5 };
 			Assert.Contains(points, p => Vector3.Distance(p.position, first.transform.position) < 0.5f);
 
-			// The player sends an interceptor fleet (F) and flies it out toward the asteroid; its guns do the rest.
+			// The player sends an interceptor fleet (F) and flies it out to where the asteroid's course
+			// will cross 14 from Earth, to meet it head-on (its guns reach about 3.3 straight ahead);
+			// its guns do the rest.
 			var earth = Earth.transform.position;
 			float population = Earth.population_EAR;
 			Press(KeyCode.F);
@@ -81,10 +110,11 @@ namespace Tests
 			Frames(80);
 			bool warned = false;
 			Vector3 last = first.transform.position;
+			var course = first.GetComponent<Rigidbody>();
 			for (int f = 0; f < 60 * 20 && first.signal_ObjectDestroyed == 0; f++)
 			{
 				last = first.transform.position;
-				Fly(fleet, earth + (last - earth).normalized * 14, last, 8);
+				Fly(fleet, Crossing(last, course.velocity, earth, 14), last, 8);
 				warned |= Shows(Lang.selStr_IncomingAsteroid);
 			}
 			LetGo();
@@ -105,6 +135,11 @@ namespace Tests
 			var mission = Mission();
 			var neptune = Find<Ctrl_Neptune_GR>("Neptune_GR");
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
+			// The droid's speed is random (3 to 7): its flight to the Moon takes up to two minutes, and
+			// up to two more go by before it has crossed Earth's launchers often enough. Asteroid waves
+			// come once the year is past 2050 (a minute in here) and one that reaches Earth ends the
+			// mission, so the clock is set back to 2046 to keep them out of this part.
+			mission.updatedYear = 2046;
 
 			// A sends a fleet at once, at the Moon.
 			Press(KeyCode.A);
@@ -114,25 +149,36 @@ namespace Tests
 			Assert.True(Shows(Lang.selStr_AlienInvasion));
 
 			// It crosses the system to the Moon; the player fires laser bursts (R) whenever it is above
-			// Earth's launchers. A shot that meets it is spent on it (its bolts are also targets, so
-			// hits are counted where a spent shot's path met the droid).
-			int hits = 0;
+			// Earth's launchers. Every touch of a player's unit or shot (tag Rocket: the lasers, but also
+			// Earth's battery missiles or a merchant vessel in its way), a mine, an enemy or a colony's
+			// army costs it one of its seven points, so a hit is counted wherever such an object's path
+			// over a frame first meets the droid's.
+			int hits = 0, laserHits = 0;
+			var touching = new HashSet<SphereCollider>();
 			float nearest = float.MaxValue;
-			float reach = droid.GetComponent<SphereCollider>().radius + SpaceCenter.raserGun.GetComponent<SphereCollider>().radius;
-			for (int f = 0; f < 60 * 130 && droid.signal_ObjectDestroyed == 0; f++)
+			float radius = droid.GetComponent<SphereCollider>().radius;
+			for (int f = 0; f < 60 * 240 && droid.signal_ObjectDestroyed == 0; f++)
 			{
 				var p = droid.transform.position;
 				nearest = Mathf.Min(nearest, Vector3.Distance(p, moon.transform.position));
 				if (Mathf.Abs(p.x - Earth.transform.position.x) < 1.2f && p.y > Earth.transform.position.y + 4 && !Input.GetKey(KeyCode.R)) Input.Press(KeyCode.R);
-				var shots = Engine.FindAll<Ctrl_LaserGun_GR>().Where(l => l.signal_ObjectDestroyed == 0).ToDictionary(l => l, l => l.transform.position - p);
+				var others = Engine.FindAll<SphereCollider>()
+					.Where(c => c.gameObject.activeInHierarchy && Hurts.Contains(c.gameObject.tag) && Mathf.Abs(c.transform.position.z - p.z) < 1)
+					.ToDictionary(c => c, c => c.transform.position - p);
 				Frames(1);
-				foreach (var s in shots)
-					if (s.Key && s.Key.signal_ObjectDestroyed == 1 && Closest(s.Value, s.Key.transform.position - droid.transform.position) <= reach) hits++;
+				var now = new HashSet<SphereCollider>(others.Keys.Where(c => Closest(others[c], c.transform.position - droid.transform.position) <= radius + c.radius));
+				foreach (var c in now.Where(c => !touching.Contains(c)))
+				{
+					hits++;
+					if (c.GetComponent<Ctrl_LaserGun_GR>() != null) laserHits++;
+				}
+				touching = now;
 				Assert.True(hits < 7 || droid.signal_ObjectDestroyed == 1, "alive after 7 hits");
 			}
 			Assert.True(nearest < 3, "the droid did not reach the Moon");
 			Assert.Equal(1, droid.signal_ObjectDestroyed);
 			Assert.Equal(7, hits);
+			Assert.True(laserHits > 0, "no laser shot met the droid");
 
 			// Once the battleship is available, the years send them: 2099 at Neptune itself.
 			Press(KeyCode.Alpha8);

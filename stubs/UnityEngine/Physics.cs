@@ -117,7 +117,6 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static readonly Dictionary<Collider, Vector3> last = new Dictionary<Collider, Vector3>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static List<Collider> Live() => Engine.FindAll<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
@@ -127,6 +126,10 @@ namespace UnityEngine
 		/// <summary>One physics step: rigidbodies move, then triggers that begin to overlap (swept over the step) are told.</summary>
 		internal static void Step(float dt)
 		{
+			// The sweep starts where each collider is when the step begins, so it covers the step's own
+			// motion only and not a script's move between steps (a z pinned back, a spent shot parked off
+			// the plane), which is a teleport and not a path.
+			var from = Live().ToDictionary(c => c, c => c.WorldCenter);
 			foreach (var r in Engine.FindAll<Rigidbody>())
 			{
 				if (r.isKinematic || !r.gameObject.activeInHierarchy || !Started(r.gameObject)) continue;
@@ -149,14 +152,12 @@ namespace UnityEngine
 					var key = Key(a, b);
 					if (now.Contains(key)) continue;
 					Vector3 pa = pos[a], pb = pos[b];
-					Vector3 qa = last.TryGetValue(a, out var la) ? la : pa, qb = last.TryGetValue(b, out var lb) ? lb : pb;
+					Vector3 qa = from.TryGetValue(a, out var fa) ? fa : pa, qb = from.TryGetValue(b, out var fb) ? fb : pb;
 					if (!Overlap(qa - qb, pa - pb, a, b)) continue;
 					now.Add(key);
 					if (!touching.Contains(key)) enter.Add((a, b));
 				}
 			touching = now;
-			last.Clear();
-			foreach (var kv in pos) last[kv.Key] = kv.Value;
 			foreach (var (a, b) in enter)
 			{
 				// Unity leaves the order open; here an object without a rigidbody (a planet, a mine) hears
