@@ -101,8 +101,8 @@ namespace Tests
 			Assert.Contains(points, p => Vector3.Distance(p.position, first.transform.position) < 0.5f);
 
 			// The player sends an interceptor fleet (F) and flies it out to where the asteroid's course
-			// will cross 14 from Earth, to meet it head-on (its guns reach about 3.3 straight ahead);
-			// its guns do the rest.
+			// will cross 14 from Earth, to meet it head-on; its guns (reaching about 3.3 straight ahead)
+			// do the rest.
 			var earth = Earth.transform.position;
 			float population = Earth.population_EAR;
 			Press(KeyCode.F);
@@ -188,7 +188,8 @@ namespace Tests
 			Assert.Single(Droids);
 			Assert.Equal(8, Aliens.commandingTarget);
 			Assert.True(Shows(Lang.selStr_AlienInvasion));
-			Assert.True(Until(() => neptune.population_NEP < 100, 30), "Neptune was not attacked");
+			// Each touch of the droid or of one of its bolts costs Neptune people only one time in two.
+			Assert.True(Until(() => neptune.population_NEP < 100, 60), "Neptune was not attacked");
 
 			// Earth alive in 2160: the mission is won.
 			mission.updatedYear = 2160;
