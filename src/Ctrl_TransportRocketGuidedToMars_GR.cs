@@ -274,7 +274,7 @@ public class Ctrl_TransportRocketGuidedToMars_GR : MonoBehaviour {
 	public void DestroyBySucess () {
 		
 		Instantiate (orbitSucess, transform.position, transform.rotation);
-		Destroy (gameObject, 0.01f);
+		Destroy (gameObject);
 
 	}
 

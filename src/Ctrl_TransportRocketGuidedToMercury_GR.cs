@@ -315,7 +315,7 @@ public class Ctrl_TransportRocketGuidedToMercury_GR : MonoBehaviour {
 	public void DestroyBySucess()
 	{
 		Instantiate (orbitSucess, transform.position, transform.rotation);
-		Destroy (this.gameObject, 0.01f);
+		Destroy (this.gameObject);
 	}
 
 

@@ -321,7 +321,7 @@ public class Ctrl_TransportRocketGuidedToMoon_GR : MonoBehaviour {
 	public void DestroyBySucess(){ // 궤도 진입 성공 효과를 만들고 파괴됩니다.
 
 		Instantiate (orbitSucess, transform.position, transform.rotation); // 성공 효과 프리팹을 객체의 현재 위치와 현재 회전 값을 사용하여 생성합니다.
-		Destroy (this.gameObject, 0.01f); // 객체를 파괴합니다.
+		Destroy (this.gameObject); // 객체를 파괴합니다.
 	}
 		
 

@@ -250,7 +250,7 @@ public class Ctrl_TransportRocketGuidedToVenus_GR : MonoBehaviour {
     
     public void DestroyBySucess () {
         Instantiate(orbitSucess, transform.position, transform.rotation);
-        Destroy(gameObject, 0.01f);
+        Destroy(gameObject);
     }
 
     public void GravitySun () {

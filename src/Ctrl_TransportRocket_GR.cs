@@ -331,7 +331,7 @@ public class Ctrl_TransportRocket_GR : MonoBehaviour {
 	{
 		Instantiate(orbitSucess, transform.position, transform.rotation);
 		spaceCenter.DeleteUnitID(idNum);
-		Destroy(this.gameObject, 0.01f);
+		Destroy(this.gameObject);
 	}
 
 

@@ -248,6 +248,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Colony_ruin_banner_fades_once_and_stays_gone()
+		{
+			// With no colony founded, every colony reports its ruin each frame.
+			Mission();
+			Assert.True(Until(() => SpaceCenter.alphaColonyRuin <= 0, 12), "the colony-ruin banner does not fade");
+			Assert.False(Until(() => SpaceCenter.alphaColonyRuin > 0, 60), "the colony-ruin banner shows again");
+		}
+
+		[Fact]
 		public void Aliens_go_for_their_target_and_2160_decides()
 		{
 			var mission = Mission();

@@ -14,6 +14,7 @@ namespace Tests
 		{
 			Ready();
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
+			int visits = moon.countVisit;
 			Buy("image_TransporterButton", 1);
 			Choose("image_TransporterButtonSmall");
 			Click("image_TransportHumanNotSelected");
@@ -28,6 +29,8 @@ namespace Tests
 
 			Assert.Equal(1, moon.signal_HumanLandOnMOO);
 			Assert.Equal(1, moon.signal_BeColony);
+			// One landing, one delivery.
+			Assert.Equal(visits + 1, moon.countVisit);
 			Assert.True(moon.population_MOO > 0 && moon.ecoPower_MOO > 0 && moon.sciTech_MOO > 0 && moon.milPower_MOO > 0);
 			Assert.True(moon.intimacy_MOO >= 10);
 			Assert.Equal(1, View.viewPosition);
@@ -143,7 +146,7 @@ namespace Tests
 
 			int army = moon.sizeOfDispatchedArmy;
 			Arrive(0);
-			Assert.True(moon.sizeOfDispatchedArmy > army);
+			Assert.Equal(army + 1, moon.sizeOfDispatchedArmy);
 		}
 
 		[Fact]
