@@ -40,6 +40,7 @@ namespace Host
 				var city = Obj(i <= 7 ? prefix + "City" + i : "City" + i, pos + new Vector3(((i - 1) % 3 - 1) * scale, (1 - (i - 1) / 3) * 0.45f * scale, front), tag: i <= 7 ? "City" + i : null);
 				Sphere(city, 0.25f * scale);
 				Set("point_City_" + i, city.transform);
+				Set("str_City_" + i, "City " + i);
 
 				var field = new Vector3(1000 + 30 * i, fieldY, 0);
 				typeof(Ctrl_View_GR).GetField(prefix + "BattleField" + i).SetValue(view, Obj(prefix + "BattleField" + i, field).transform);

@@ -102,6 +102,13 @@ namespace Host
 			Planet<Ctrl_Mimas_GR>("Mimas_GR", SaturnPos + new Vector3(-9, -3, 0), 0.3f, "Planet", b.saturn.transform);
 			Planet<Ctrl_Miranda_GR>("Miranda_GR", UranusPos + new Vector3(0, 5, 0), 0.3f, "Planet", b.uranus.transform);
 			Planet<Ctrl_Triton_GR>("Triton_GR", NeptunePos + new Vector3(0, 5, 0), 0.3f, "Planet", b.neptune.transform);
+			// The moons' captions, in the order that Ctrl_View_GR finds the moons.
+			var jupiter = b.jupiter.GetComponent<Ctrl_Jupiter_GR>();
+			jupiter.str_SubPlanet1 = "Io"; jupiter.str_SubPlanet2 = "Europa"; jupiter.str_SubPlanet3 = "Ganymede"; jupiter.str_SubPlanet4 = "Callisto";
+			var saturn = b.saturn.GetComponent<Ctrl_Saturn_GR>();
+			saturn.str_SubPlanet1 = "Titan"; saturn.str_SubPlanet2 = "Enceladus"; saturn.str_SubPlanet3 = "Iapetus"; saturn.str_SubPlanet4 = "Mimas";
+			b.uranus.GetComponent<Ctrl_Uranus_GR>().str_SubPlanet1 = "Miranda";
+			b.neptune.GetComponent<Ctrl_Neptune_GR>().str_SubPlanet1 = "Triton";
 			return b;
 		}
 

@@ -82,6 +82,7 @@ namespace Host
 				Sphere(m, 0.6f);
 				var mine = Add<Ctrl_AsteroidMine_GR>(m);
 				mine.merchantVesselToEarth = toEarth;
+				mine.str_Title = "Asteroid Mine";
 				// Its panel shows in the view of the planet it belongs to (Jupiter 5 ... Neptune 8).
 				mine.viewAffiliation = 5 + i;
 			}

@@ -88,6 +88,7 @@ namespace Tests
 			Assert.True(jupiter.jupiterSatellite1.activeSelf && jupiter.jupiterSatellite8.activeSelf);
 			Assert.Equal(8, SpaceCenter.numSatelliteOnJupiter);
 			Assert.Contains(GUI.LastFrame, d => d.kind == "button" && d.Name != null && d.Name.StartsWith("image_JupiterGeneral"));
+			foreach (var moon in new[] { "Io", "Europa", "Ganymede", "Callisto" }) Assert.Contains(GUI.LastFrame, d => d.text == moon);
 
 			Frames(20);
 			Select("image_SubPlanet1Small");

@@ -406,6 +406,7 @@ namespace Tests
 			OpenCityMap(planet);
 			Assert.Equal(map, View.viewPosition);
 			Assert.True(Shows("Rebels Cities: 4"));
+			for (int i = 1; i <= 9; i++) Assert.Contains(GUI.LastFrame, d => d.text == "City " + i);
 
 			// City 1, clicked: its battle, an infantry produced, the rebel base reached.
 			WinCity(city, 1, map, false);
