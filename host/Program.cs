@@ -48,6 +48,8 @@ namespace Host
 				case "release": Input.Release(Key(w[1])); return "ok";
 				case "click": return Click(string.Join(" ", w.Skip(1))) ? "ok" : "no button " + string.Join(" ", w.Skip(1));
 				case "tap": Input.Click(float.Parse(w[1]), float.Parse(w[2])); return "ok";
+				// One finger at a GUI point (origin top left) that moved by DX DY pixels (down positive) since the last frame, for the next frame.
+				case "drag": Input.SetTouches(new Touch { position = new Vector2(float.Parse(w[1]), Screen.height - float.Parse(w[2])), deltaPosition = new Vector2(float.Parse(w[3]), -float.Parse(w[4])), phase = TouchPhase.Moved }); return "ok";
 				case "button": return EventSystem.PointerDown(w[1]) && EventSystem.PointerUp(w[1]) ? "ok" : "no button " + w[1] + " shown";
 				case "buttondown": return EventSystem.PointerDown(w[1]) ? "ok" : "no button " + w[1] + " shown";
 				case "buttonup": return EventSystem.PointerUp(w[1]) ? "ok" : "no button " + w[1] + " shown";

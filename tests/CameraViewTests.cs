@@ -41,13 +41,14 @@ namespace Tests
 			Frames(1);
 		}
 
-		/// <summary>A one-finger drag at screen x (pixels from the left), moving dy pixels a frame.</summary>
+		/// <summary>A drag at screen x (pixels from the left), moving dy pixels up a frame: one finger as the host's drag command, or two.</summary>
 		static void Drag(float x, float dy, int frames, int fingers = 1)
 		{
 			for (int i = 0; i < frames; i++)
 			{
 				var t = new Touch { position = new Vector2(x, 360), deltaPosition = new Vector2(0, dy), phase = TouchPhase.Moved };
-				Input.SetTouches(fingers == 1 ? new[] { t } : new[] { t, t });
+				if (fingers == 1) Host.Program.Run(new[] { "drag", x.ToString(), "360", "0", (-dy).ToString() });
+				else Input.SetTouches(t, t);
 				Frames(1);
 			}
 		}
