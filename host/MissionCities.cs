@@ -56,8 +56,8 @@ namespace Host
 				Set("point_City" + i + "_GenRebAir", Obj("GenRebAir", field + new Vector3(1.2f, 0.5f, 0)).transform);
 			}
 
-			Set("govUnit_Infantry", Prefab(Unit<Ctrl_GovInfantry_GR>(prefix + "GovInfantry_GR", "Rocket", 0.08f)));
-			Set("govUnit_Rail", Prefab(Unit<Ctrl_GovInfantry_GR>(prefix + "GovRail_GR", "Rocket", 0.1f)));
+			Set("govUnit_Infantry", Prefab(Infantry<Ctrl_GovInfantry_GR>(prefix + "GovInfantry_GR", "Rocket", 0.08f, 1, "GovFire")));
+			Set("govUnit_Rail", Prefab(Infantry<Ctrl_GovInfantry_GR>(prefix + "GovRail_GR", "Rocket", 0.1f, 1, "GovFire")));
 			var govMissile = Unit<Ctrl_GovMissile_GR>(prefix + "GovMissile_GR", "Rocket", 0.1f);
 			ColonyBombs(govMissile.GetComponent<Ctrl_GovMissile_GR>());
 			Set("govUnit_Missiles", Prefab(govMissile));
@@ -70,13 +70,38 @@ namespace Host
 			Set("govUnit_Bomber", Prefab(Unit<Ctrl_GovBomber_GR>(prefix + "GovBomber_GR", "Rocket", 0.2f)));
 			Set("govUnit_Battleship", Prefab(Unit<Ctrl_GovBattleship_GR>(prefix + "GovBattleship_GR", "Rocket", 0.3f)));
 
-			var rebInfantry = Prefab(Unit<Ctrl_RebInfantry_GR>(prefix + "RebInfantry_GR", "Enemy", 0.08f));
+			var rebInfantry = Prefab(Infantry<Ctrl_RebInfantry_GR>(prefix + "RebInfantry_GR", "Enemy", 0.08f, -1, "RebFire"));
 			foreach (var f in new[] { "rebUnit_Infantry", "rebUnit_Rail", "rebUnit_Tank", "rebUnit_Armor", "rebUnit_SP" }) Set(f, rebInfantry);
 			var rebMissile = Unit<Ctrl_RebMissile_GR>(prefix + "RebMissile_GR", "Enemy", 0.1f);
 			ColonyBombs(rebMissile.GetComponent<Ctrl_RebMissile_GR>());
 			Set("rebUnit_Missiles", Prefab(rebMissile));
 			Set("rebUnit_Interceptor", Prefab(Unit<Ctrl_RebInterceptor_GR>(prefix + "RebInterceptor_GR", "Enemy", 0.15f)));
 			Set("rebUnit_Bomber", Prefab(Unit<Ctrl_RebBomber_GR>(prefix + "RebBomber_GR", "Enemy", 0.2f)));
+		}
+
+		/// <summary>
+		/// A soldier walking along +x (side 1, government) or -x (side -1, rebels): its three weapon
+		/// points stand just ahead of it and aim along its walk, level and 10 degrees up and down; its
+		/// bullet (tag GovFire or RebFire, a small trigger) is pushed along its up, as a Rigidbody with
+		/// a ConstantForce, and goes by DestoryExpolosionByTime.
+		/// </summary>
+		static GameObject Infantry<T>(string name, string tag, float radius, float side, string fire) where T : MonoBehaviour, new()
+		{
+			var go = Unit<T>(name, tag, radius);
+			var unit = go.GetComponent<T>();
+			foreach (var (field, angle) in new[] { ("point_Weapon", 0f), ("point_WeaponUp", 10f), ("point_WeaponDown", -10f) })
+			{
+				var point = Obj(field, go.transform.position + new Vector3(side * (radius + 0.05f), 0, 0), go.transform);
+				point.transform.rotation = Quaternion.Euler(0, 0, side * (angle - 90));
+				typeof(T).GetField(field).SetValue(unit, point.transform);
+			}
+			var bullet = Obj(fire + "Bullet", 0, 0, tag: fire);
+			Sphere(bullet, 0.03f);
+			Body(bullet);
+			bullet.AddComponent<ConstantForce>().relativeForce = new Vector3(0, 30, 0);
+			Add<DestoryExpolosionByTime>(bullet);
+			typeof(T).GetField("bullets").SetValue(unit, Prefab(bullet));
+			return go;
 		}
 
 		/// <summary>The five colony-bomb explosions of a city missile (tag ColonyBomb, with a hole).</summary>

@@ -100,7 +100,9 @@ namespace Tests
 		[Fact]
 		public void Transport_founds_a_colony_that_grows_clears_a_shortage_and_goes_independent()
 		{
-			Mission();
+			// This part runs over two minutes: the clock is set back, so that no asteroid wave (past
+			// 2050) reaches Earth and ends the mission.
+			Mission().updatedYear = 2046;
 			var moon = Find<Ctrl_Moon_GR>("Moon_GR");
 
 			// A satellite turned across the Moon's band: the Moon's six orbit satellites switch on.
@@ -452,6 +454,37 @@ namespace Tests
 			Frames(1);
 			Assert.Equal(string.Empty, Field<string>(colony, "colonyInformation"));
 			Assert.True(Shows("Rebels Cities: 0"));
+		}
+
+		static int Hp(MonoBehaviour soldier) => (int)soldier.GetType().GetField("hp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(soldier);
+
+		[Fact]
+		public void City_battle_shots_cost_the_other_side_hp()
+		{
+			Mission();
+			Press(KeyCode.Alpha8);
+			Press(KeyCode.F8);
+			OpenCityMap("Mercury");
+			Click("image_ColonyAttackSmall");
+			PressZ(1);
+			Assert.True(Until(() => Count<Ctrl_RebInfantry_GR>() > 0, 10), "no rebel infantry");
+			// An hp lost with no soldier of the other side touching and no colony bomb about is a shot's.
+			bool govHit = false, rebHit = false;
+			for (int f = 0; f < 600 && !(govHit && rebHit); f++)
+			{
+				var soldiers = Engine.FindAll<Ctrl_GovInfantry_GR>().Cast<MonoBehaviour>().Concat(Engine.FindAll<Ctrl_RebInfantry_GR>()).ToList();
+				var hp = soldiers.ToDictionary(u => u, Hp);
+				if (f % 60 == 0) Click("image_ProduceInfantry"); else Frames(1);
+				foreach (var u in soldiers.Where(u => Hp(u) < hp[u] && Count<ColonyBombEffect>() == 0))
+				{
+					bool gov = u is Ctrl_GovInfantry_GR;
+					if (soldiers.Any(e => (e is Ctrl_GovInfantry_GR) != gov && Vector3.Distance(e.transform.position, u.transform.position) < 0.25f)) continue;
+					if (gov) govHit = true; else rebHit = true;
+				}
+			}
+			Assert.True(govHit && rebHit, $"shots hit: government {govHit}, rebels {rebHit}");
+			Assert.Contains(Engine.SceneObjects, g => g.tag == "GovFire");
+			Assert.Contains(Engine.SceneObjects, g => g.tag == "RebFire");
 		}
 
 		[Fact]

@@ -38,6 +38,13 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Pushes its object's rigidbody by relativeForce (in the object's own axes) every physics step.</summary>
+	public class ConstantForce : Behaviour
+	{
+		public Vector3 relativeForce;
+		internal override void CopyTo(Component c) { base.CopyTo(c); ((ConstantForce)c).relativeForce = relativeForce; }
+	}
+
 	public class Collider : Component
 	{
 		public bool isTrigger;
@@ -130,6 +137,8 @@ namespace UnityEngine
 			// motion only and not a script's move between steps (a z pinned back, a spent shot parked off
 			// the plane), which is a teleport and not a path.
 			var from = Live().ToDictionary(c => c, c => c.WorldCenter);
+			foreach (var f in Engine.FindAll<ConstantForce>())
+				if (f.isActiveAndEnabled && Started(f.gameObject)) f.GetComponent<Rigidbody>()?.AddRelativeForce(f.relativeForce);
 			foreach (var r in Engine.FindAll<Rigidbody>())
 			{
 				if (r.isKinematic || !r.gameObject.activeInHierarchy || !Started(r.gameObject)) continue;
