@@ -139,9 +139,8 @@ void Start () {
 			createOneTime = 0;
             commandingTarget = 7;
 		}
-		// The 2098 reset comes after the 2099 spawn, so the 2105 spawn still finds the latch
-		// cleared until year 2106 re-arms it.
-		if(missionManager.updatedYear==2098){
+		// The 2100 reset comes after the 2099 spawn, so the 2105 spawn finds the latch armed.
+		if(missionManager.updatedYear==2100){
 			createOneTime = 1;
 		}
 
