@@ -66,7 +66,8 @@ public class Ctrl_Asteroid_GR : MonoBehaviour
 		
 		hp = 1;
         
-        explosionSoundSource = gameObject.AddComponent<AudioSource>();
+        explosionSoundSource = new GameObject("ExplosionSound").AddComponent<AudioSource>();
+        explosionSoundSource.transform.SetParent(transform, false);
         explosionSoundSource.clip = explosionSoundClip;
         // Sound reaches 1.2 times the Earth-Moon distance, so blasts far from Earth stay silent.
         explosionSoundSource.maxDistance = Vector3.Distance(earth.position, moon.position) * 1.2f;
@@ -173,7 +174,9 @@ public class Ctrl_Asteroid_GR : MonoBehaviour
         // while already playing.
         if(Vector3.Distance(centerScreen, pos_Asteroid) <= Screen.width / 2 && !explosionSoundSource.isPlaying)
         {
+            explosionSoundSource.transform.SetParent(null);
             explosionSoundSource.Play();
+            Destroy(explosionSoundSource.gameObject, explosionSoundClip.length);
         }
         Instantiate(explosion, transform.position, Random.rotation);
         // Setting this flag makes Update move the object to z = 2000 for the remaining lifetime,

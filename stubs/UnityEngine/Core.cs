@@ -39,7 +39,7 @@ namespace UnityEngine
 	/// <summary>A blank piece of art: only its name, which the host takes from the field it fills.</summary>
 	public class Texture : Object { public Texture() { } public Texture(string n) { name = n; } public int width => 0; public int height => 0; }
 	public class Texture2D : Texture { public Texture2D() { } public Texture2D(string n) : base(n) { } }
-	public class AudioClip : Object { public AudioClip() { } public AudioClip(string n) { name = n; } }
+	public class AudioClip : Object { public AudioClip() { } public AudioClip(string n) { name = n; } public float length => 0; }
 
 	public class GameObject : Object
 	{
