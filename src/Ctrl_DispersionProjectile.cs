@@ -398,6 +398,9 @@ public class Ctrl_DispersionProjectile : MonoBehaviour {
 	}
 		
 	void OnTriggerEnter(Collider other) {
+		if (signal_ObjectDestroyed == 1) {
+			return;
+		}
 		if (other.gameObject.tag == "Asteroid" || other.gameObject.tag == "SpaceMine" || other.gameObject.tag == "Alien" || other.gameObject.tag == "Enemy") {
 			SubDispersionProjectileOn ();
 			// Only these four tags add 25 to earth2.numSDF_EAR. Army tags count as hits only while
