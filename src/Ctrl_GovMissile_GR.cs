@@ -112,9 +112,9 @@ public class Ctrl_GovMissile_GR : MonoBehaviour {
 		//Track and guide misile to the target.
 		if (signal_ForBomber == 0){
 			RaycastHit hit;
-			// All four rays share one hit; the first ray that hits anything wins, so a land hit
-			// from the finder masks enemies seen by the guiders.
-			if (Physics.Raycast(point_LandFinder.position, point_LandFinder.up, out hit, Screen.height) ||Physics.Raycast(point_UnitGuider1.position, point_UnitGuider1.up, out hit, Screen.height) ||Physics.Raycast(point_UnitGuider2.position, point_UnitGuider2.up, out hit, Screen.height) ||Physics.Raycast(point_UnitGuider3.position, point_UnitGuider3.up, out hit, Screen.height) ){
+			// All four rays share one hit; the first ray that hits an enemy wins, so a land hit
+			// from the finder does not mask enemies seen by the guiders.
+			if ((Physics.Raycast(point_LandFinder.position, point_LandFinder.up, out hit, Screen.height) && hit.collider.gameObject.tag == "Enemy") ||(Physics.Raycast(point_UnitGuider1.position, point_UnitGuider1.up, out hit, Screen.height) && hit.collider.gameObject.tag == "Enemy") ||(Physics.Raycast(point_UnitGuider2.position, point_UnitGuider2.up, out hit, Screen.height) && hit.collider.gameObject.tag == "Enemy") ||(Physics.Raycast(point_UnitGuider3.position, point_UnitGuider3.up, out hit, Screen.height) && hit.collider.gameObject.tag == "Enemy") ){
 				if (hit.collider.gameObject.tag == "Enemy") {
 					// Turns 1.2 degrees per frame toward whichever side point is closer to the
 					// enemy; equal distances leave the heading unchanged.
