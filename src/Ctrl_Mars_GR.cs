@@ -559,6 +559,7 @@ public class Ctrl_Mars_GR : MonoBehaviour {
 						{
 							signal_WinBySurrenderByEarth = 1;
 							signal_IsRebel = 0;
+							signal_ShowColonyInfo = 1;
 							intimacy_MAR += Random.Range(70, 75);
 							// Without prior approval, Earth loses 80-91% of numSDF_EAR and all
 							// four tech levels drop back to 1 with their max flags cleared.
@@ -1292,6 +1293,7 @@ public class Ctrl_Mars_GR : MonoBehaviour {
 		// A large intimacy boost (81 to 94) with no upper clamp here. It can exceed 100 until the
 		// next military growth tick.
 		intimacy_MAR += Random.Range(81, 95);
+		signal_ShowColonyInfo = 1;
 		colonyInformation = string.Empty;
 		signal_WinBySurrenderByEarth = 0;
 		
