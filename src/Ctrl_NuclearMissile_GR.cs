@@ -191,6 +191,10 @@ public class Ctrl_NuclearMissile_GR : MonoBehaviour
     /// </summary>
     public void ExplosionAndDestroy(float deathTime)
     {
+        if (signal_ObjectDestroyed == 1)
+        {
+            return;
+        }
         explosionSoundSource.Play();
         explosionSoundSource.Play();
         Instantiate(explosion, transform.position, transform.rotation);
@@ -227,8 +231,8 @@ public class Ctrl_NuclearMissile_GR : MonoBehaviour
         else burningEffect.SetActive(false);
 
 
-        // This check runs even when the missile is already destroyed, so ExplosionAndDestroy can
-        // fire again on later frames until the object is removed.
+        // This check runs even when the missile is already destroyed; ExplosionAndDestroy does
+        // nothing after its first call.
         if (Vector3.Distance(rocketRT.position, sun.position) <= 12)
         {
             ExplosionAndDestroy(2);
