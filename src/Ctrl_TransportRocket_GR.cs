@@ -320,6 +320,10 @@ public class Ctrl_TransportRocket_GR : MonoBehaviour {
 	/// </summary>
 	public void ExplosionAndDestroy(float deathTime)
 	{
+		if(signal_ObjectDestroyed == 1)
+		{
+			return;
+		}
 		explosionSoundSource.Play ();
 		Instantiate(explosion, transform.position, transform.rotation);
 		signal_ObjectDestroyed = 1;
