@@ -613,7 +613,7 @@ public class Ctrl_Venus_GR : MonoBehaviour {
 		}
 
 		//Vanishing
-		if(population_VEN<=0)
+		if(signal_HumanLandOnVEN==1&&population_VEN<=0)
 		{
 			PlanetReset();
 		}
