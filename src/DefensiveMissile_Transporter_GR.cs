@@ -40,14 +40,15 @@ public class DefensiveMissile_Transporter_GR : MonoBehaviour {
 		// level 2 gives 40; level 0 gives no range.
 		if(Physics.Raycast(pointDM.position, pointDM.up, out hit,  distanceEarthToMoon*(1f/5f)*earth.levelTransporterArming) )
 		{
-			// Every check below reads signal_Ready, but this class never sets it to 0, so the only
-			// limit on firing is numArmed.
+			// Every check below reads signal_Ready, and each shot sets it to 0 until the cooldown
+			// below ends; numArmed also limits firing.
 			if(hit.collider.gameObject.tag == "Asteroid" || hit.collider.gameObject.tag == "Alien" || hit.collider.gameObject.tag == "Enemy")
 			{
 				if(signal_Ready == 1 && numArmed >0)
 				{
 					Instantiate(defensiveMissile, pointDM.position, pointDM.rotation);
 					numArmed --;
+					signal_Ready = 0;
 				}
 			}
             // Moon, Venus, Mars and Mercury armies are only targets while that planet's
@@ -58,6 +59,7 @@ public class DefensiveMissile_Transporter_GR : MonoBehaviour {
                 {
                     Instantiate(defensiveMissile, pointDM.position, pointDM.rotation);
 					numArmed --;
+					signal_Ready = 0;
                 }
             }
 			if(venus2.signal_IsRebel == 1 && hit.collider.gameObject.tag == "VenusArmy")
@@ -66,6 +68,7 @@ public class DefensiveMissile_Transporter_GR : MonoBehaviour {
 				{
 					Instantiate(defensiveMissile, pointDM.position, pointDM.rotation);
 					numArmed --;
+					signal_Ready = 0;
 				}
 			}
 			if(mars2.signal_IsRebel == 1 && hit.collider.gameObject.tag == "MarsArmy")
@@ -74,6 +77,7 @@ public class DefensiveMissile_Transporter_GR : MonoBehaviour {
 				{
 					Instantiate(defensiveMissile, pointDM.position, pointDM.rotation);
 					numArmed --;
+					signal_Ready = 0;
 				}
 			}
 			if(mercury2.signal_IsRebel == 1 && hit.collider.gameObject.tag == "MercuryArmy")
@@ -82,6 +86,7 @@ public class DefensiveMissile_Transporter_GR : MonoBehaviour {
 				{
 					Instantiate(defensiveMissile, pointDM.position, pointDM.rotation);
 					numArmed --;
+					signal_Ready = 0;
 				}
 			}
 		}
