@@ -28,7 +28,7 @@ public class MainClientUI_GR : MonoBehaviour {
 	/// Evaluated once when the object is created, so later screen size changes do not resize the
 	/// buttons.
 	/// </summary>
-	private float buttonSize = Screen.height * 0.2f;
+	private float buttonSize;
 	
 	public bool soundOn = false;
 	public bool hideClientUI = false;
@@ -38,6 +38,8 @@ public class MainClientUI_GR : MonoBehaviour {
 		
 		// Runs in Awake so the save data is ready before the first OnGUI checks missionSaved.
 		mainData = GameObject.Find("MainDataManager_SC").GetComponent<MainDataManager_SC>();
+
+		buttonSize = Screen.height * 0.2f;
 
 		Init_GUI();
 	}
