@@ -18,10 +18,10 @@ public class MissionManager_GR : MonoBehaviour
     private MissionClientUI_GR missionClientUI;
     private GUIStyle styleYear;
     /// <summary>
-    /// Screen.height is read once when the component is created, so a later change in resolution
+    /// Screen.height is read once when the component starts, so a later change in resolution
     /// does not resize the result image.
     /// </summary>
-    private float imageSize = Screen.height * 0.5f;
+    private float imageSize;
 
     void Start()
     {
@@ -37,6 +37,8 @@ public class MissionManager_GR : MonoBehaviour
 
         spaceCenter = GameObject.Find("SpaceCenter_GR").GetComponent<Ctrl_SpaceCenter_GR>();
         missionClientUI = GameObject.Find("MissionClientUI_GR").GetComponent<MissionClientUI_GR>();
+
+        imageSize = Screen.height * 0.5f;
 
         Init_GUI();
     }
