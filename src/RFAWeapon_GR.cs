@@ -53,13 +53,14 @@ public class RFAWeapon_GR : MonoBehaviour
 
         // Each tag test is separate and an object has one tag, so at most one branch fires per
         // frame.
-        if (Physics.Raycast(pointLaunch.position, pointLaunch.up, out hit, (distanceEarthToMoon * 2 / 3)))
+        if (signal_Ready == 1 && Physics.Raycast(pointLaunch.position, pointLaunch.up, out hit, (distanceEarthToMoon * 2 / 3)))
         {
             // Fire at enemy
             if (hit.collider.gameObject.tag == "Asteroid" || hit.collider.gameObject.tag == "Alien" ||
                 hit.collider.gameObject.tag == "Enemy")
             {
                 Instantiate(missileGun, pointLaunch.position, pointLaunch.rotation);
+                signal_Ready = 0;
             }
 
             // Moon
@@ -68,6 +69,7 @@ public class RFAWeapon_GR : MonoBehaviour
                 if (hit.collider.gameObject.tag == "MoonArmy" || hit.collider.gameObject.tag == "Moon")
                 {
                     Instantiate(missileGun, pointLaunch.position, pointLaunch.rotation);
+                    signal_Ready = 0;
                 }
             }
 
@@ -77,6 +79,7 @@ public class RFAWeapon_GR : MonoBehaviour
                 if (hit.collider.gameObject.tag == "VenusArmy" || hit.collider.gameObject.tag == "Venus")
                 {
                     Instantiate(missileGun, pointLaunch.position, pointLaunch.rotation);
+                    signal_Ready = 0;
                 }
             }
 
@@ -86,6 +89,7 @@ public class RFAWeapon_GR : MonoBehaviour
                 if (hit.collider.gameObject.tag == "MarsArmy" || hit.collider.gameObject.tag == "Mars")
                 {
                     Instantiate(missileGun, pointLaunch.position, pointLaunch.rotation);
+                    signal_Ready = 0;
                 }
             }
 
@@ -95,6 +99,7 @@ public class RFAWeapon_GR : MonoBehaviour
                 if (hit.collider.gameObject.tag == "MercuryArmy" || hit.collider.gameObject.tag == "Mercury")
                 {
                     Instantiate(missileGun, pointLaunch.position, pointLaunch.rotation);
+                    signal_Ready = 0;
                 }
             }
         }
