@@ -1341,21 +1341,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_1_MissionStatus==1)
 			{
+				if(signal_City1_GovOccupation==0){city_1_NumOpsGovTroops+=city_1_NumGovTroops;}
 				signal_City1_GovOccupation=1;
 				signal_City1_RebOccupation=0;
 				signal_City_1_DoingWar=0;
 				city_1_NumRebTroops=0;
 				city_1_NumOpsRebTroops=0;
-				city_1_NumOpsGovTroops+=city_1_NumGovTroops;
 			}
 			if(signal_city_1_MissionStatus==-1)
 			{
+				if(signal_City1_RebOccupation==0){city_1_NumOpsRebTroops+=city_1_NumRebTroops;}
 				signal_City1_GovOccupation=0;
 				signal_City1_RebOccupation=1;
 				signal_City_1_DoingWar=0;
 				city_1_NumGovTroops=0;
 				city_1_NumOpsGovTroops=0;
-				city_1_NumOpsRebTroops+=city_1_NumRebTroops;
 			}
 			// One timer is shared by all cities. If two cities report a result at the same time,
 			// both add to the same timer, so the view switch happens sooner.
@@ -1377,21 +1377,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_2_MissionStatus==1)
 			{
+				if(signal_City2_GovOccupation==0){city_2_NumOpsGovTroops+=city_2_NumGovTroops;}
 				signal_City2_GovOccupation=1;
 				signal_City2_RebOccupation=0;
 				signal_City_2_DoingWar=0;
 				city_2_NumRebTroops=0;
 				city_2_NumOpsRebTroops=0;
-				city_2_NumOpsGovTroops+=city_2_NumGovTroops;
 			}
 			if(signal_city_2_MissionStatus==-1)
 			{
+				if(signal_City2_RebOccupation==0){city_2_NumOpsRebTroops+=city_2_NumRebTroops;}
 				signal_City2_GovOccupation=0;
 				signal_City2_RebOccupation=1;
 				signal_City_2_DoingWar=0;
 				city_2_NumGovTroops=0;
 				city_2_NumOpsGovTroops=0;
-				city_2_NumOpsRebTroops+=city_2_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1409,21 +1409,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_3_MissionStatus==1)
 			{
+				if(signal_City3_GovOccupation==0){city_3_NumOpsGovTroops+=city_3_NumGovTroops;}
 				signal_City3_GovOccupation=1;
 				signal_City3_RebOccupation=0;
 				signal_City_3_DoingWar=0;
 				city_3_NumRebTroops=0;
 				city_3_NumOpsRebTroops=0;
-				city_3_NumOpsGovTroops+=city_3_NumGovTroops;
 			}
 			if(signal_city_3_MissionStatus==-1)
 			{
+				if(signal_City3_RebOccupation==0){city_3_NumOpsRebTroops+=city_3_NumRebTroops;}
 				signal_City3_GovOccupation=0;
 				signal_City3_RebOccupation=1;
 				signal_City_3_DoingWar=0;
 				city_3_NumGovTroops=0;
 				city_3_NumOpsGovTroops=0;
-				city_3_NumOpsRebTroops+=city_3_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1441,21 +1441,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_4_MissionStatus==1)
 			{
+				if(signal_City4_GovOccupation==0){city_4_NumOpsGovTroops+=city_4_NumGovTroops;}
 				signal_City4_GovOccupation=1;
 				signal_City4_RebOccupation=0;
 				signal_City_4_DoingWar=0;
 				city_4_NumRebTroops=0;
 				city_4_NumOpsRebTroops=0;
-				city_4_NumOpsGovTroops+=city_4_NumGovTroops;
 			}
 			if(signal_city_4_MissionStatus==-1)
 			{
+				if(signal_City4_RebOccupation==0){city_4_NumOpsRebTroops+=city_4_NumRebTroops;}
 				signal_City4_GovOccupation=0;
 				signal_City4_RebOccupation=1;
 				signal_City_4_DoingWar=0;
 				city_4_NumGovTroops=0;
 				city_4_NumOpsGovTroops=0;
-				city_4_NumOpsRebTroops+=city_4_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1473,21 +1473,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_5_MissionStatus==1)
 			{
+				if(signal_City5_GovOccupation==0){city_5_NumOpsGovTroops+=city_5_NumGovTroops;}
 				signal_City5_GovOccupation=1;
 				signal_City5_RebOccupation=0;
 				signal_City_5_DoingWar=0;
 				city_5_NumRebTroops=0;
 				city_5_NumOpsRebTroops=0;
-				city_5_NumOpsGovTroops+=city_5_NumGovTroops;
 			}
 			if(signal_city_5_MissionStatus==-1)
 			{
+				if(signal_City5_RebOccupation==0){city_5_NumOpsRebTroops+=city_5_NumRebTroops;}
 				signal_City5_GovOccupation=0;
 				signal_City5_RebOccupation=1;
 				signal_City_5_DoingWar=0;
 				city_5_NumGovTroops=0;
 				city_5_NumOpsGovTroops=0;
-				city_5_NumOpsRebTroops+=city_5_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1505,21 +1505,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_6_MissionStatus==1)
 			{
+				if(signal_City6_GovOccupation==0){city_6_NumOpsGovTroops+=city_6_NumGovTroops;}
 				signal_City6_GovOccupation=1;
 				signal_City6_RebOccupation=0;
 				signal_City_6_DoingWar=0;
 				city_6_NumRebTroops=0;
 				city_6_NumOpsRebTroops=0;
-				city_6_NumOpsGovTroops+=city_6_NumGovTroops;
 			}
 			if(signal_city_6_MissionStatus==-1)
 			{
+				if(signal_City6_RebOccupation==0){city_6_NumOpsRebTroops+=city_6_NumRebTroops;}
 				signal_City6_GovOccupation=0;
 				signal_City6_RebOccupation=1;
 				signal_City_6_DoingWar=0;
 				city_6_NumGovTroops=0;
 				city_6_NumOpsGovTroops=0;
-				city_6_NumOpsRebTroops+=city_6_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1537,21 +1537,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_7_MissionStatus==1)
 			{
+				if(signal_City7_GovOccupation==0){city_7_NumOpsGovTroops+=city_7_NumGovTroops;}
 				signal_City7_GovOccupation=1;
 				signal_City7_RebOccupation=0;
 				signal_City_7_DoingWar=0;
 				city_7_NumRebTroops=0;
 				city_7_NumOpsRebTroops=0;
-				city_7_NumOpsGovTroops+=city_7_NumGovTroops;
 			}
 			if(signal_city_7_MissionStatus==-1)
 			{
+				if(signal_City7_RebOccupation==0){city_7_NumOpsRebTroops+=city_7_NumRebTroops;}
 				signal_City7_GovOccupation=0;
 				signal_City7_RebOccupation=1;
 				signal_City_7_DoingWar=0;
 				city_7_NumGovTroops=0;
 				city_7_NumOpsGovTroops=0;
-				city_7_NumOpsRebTroops+=city_7_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1569,21 +1569,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_8_MissionStatus==1)
 			{
+				if(signal_City8_GovOccupation==0){city_8_NumOpsGovTroops+=city_8_NumGovTroops;}
 				signal_City8_GovOccupation=1;
 				signal_City8_RebOccupation=0;
 				signal_City_8_DoingWar=0;
 				city_8_NumRebTroops=0;
 				city_8_NumOpsRebTroops=0;
-				city_8_NumOpsGovTroops+=city_8_NumGovTroops;
 			}
 			if(signal_city_8_MissionStatus==-1)
 			{
+				if(signal_City8_RebOccupation==0){city_8_NumOpsRebTroops+=city_8_NumRebTroops;}
 				signal_City8_GovOccupation=0;
 				signal_City8_RebOccupation=1;
 				signal_City_8_DoingWar=0;
 				city_8_NumGovTroops=0;
 				city_8_NumOpsGovTroops=0;
-				city_8_NumOpsRebTroops+=city_8_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -1601,21 +1601,21 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			if(signal_city_9_MissionStatus==1)
 			{
+				if(signal_City9_GovOccupation==0){city_9_NumOpsGovTroops+=city_9_NumGovTroops;}
 				signal_City9_GovOccupation=1;
 				signal_City9_RebOccupation=0;
 				signal_City_9_DoingWar=0;
 				city_9_NumRebTroops=0;
 				city_9_NumOpsRebTroops=0;
-				city_9_NumOpsGovTroops+=city_9_NumGovTroops;
 			}
 			if(signal_city_9_MissionStatus==-1)
 			{
+				if(signal_City9_RebOccupation==0){city_9_NumOpsRebTroops+=city_9_NumRebTroops;}
 				signal_City9_GovOccupation=0;
 				signal_City9_RebOccupation=1;
 				signal_City_9_DoingWar=0;
 				city_9_NumGovTroops=0;
 				city_9_NumOpsGovTroops=0;
-				city_9_NumOpsRebTroops+=city_9_NumRebTroops;
 			}
 			time_ViewConverting+=Time.deltaTime;
 			if(time_ViewConverting>wait_ViewConverting)
@@ -2729,9 +2729,12 @@ public class VenusCity_GR : MonoBehaviour {
 		{
 			// Fallback removes the troops without returning them to venus.sizeOfDispatchedArmy. It
 			// then launches the TR from venus.
-			city_1_NumGovTroops=0;
-			DispatchedArmyReset(1);
-			venus.LaunchTheTR();
+			if(city_1_NumGovTroops>0)
+			{
+				city_1_NumGovTroops=0;
+				DispatchedArmyReset(1);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -2780,9 +2783,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_2_NumGovTroops=0;
-			DispatchedArmyReset(2);
-			venus.LaunchTheTR();
+			if(city_2_NumGovTroops>0)
+			{
+				city_2_NumGovTroops=0;
+				DispatchedArmyReset(2);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -2831,9 +2837,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_3_NumGovTroops=0;
-			DispatchedArmyReset(3);
-			venus.LaunchTheTR();
+			if(city_3_NumGovTroops>0)
+			{
+				city_3_NumGovTroops=0;
+				DispatchedArmyReset(3);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -2882,9 +2891,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_4_NumGovTroops=0;
-			DispatchedArmyReset(4);
-			venus.LaunchTheTR();
+			if(city_4_NumGovTroops>0)
+			{
+				city_4_NumGovTroops=0;
+				DispatchedArmyReset(4);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -2933,9 +2945,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_5_NumGovTroops=0;
-			DispatchedArmyReset(5);
-			venus.LaunchTheTR();
+			if(city_5_NumGovTroops>0)
+			{
+				city_5_NumGovTroops=0;
+				DispatchedArmyReset(5);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -2984,9 +2999,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_6_NumGovTroops=0;
-			DispatchedArmyReset(6);
-			venus.LaunchTheTR();
+			if(city_6_NumGovTroops>0)
+			{
+				city_6_NumGovTroops=0;
+				DispatchedArmyReset(6);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -3035,9 +3053,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_7_NumGovTroops=0;
-			DispatchedArmyReset(7);
-			venus.LaunchTheTR();
+			if(city_7_NumGovTroops>0)
+			{
+				city_7_NumGovTroops=0;
+				DispatchedArmyReset(7);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -3086,9 +3107,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_8_NumGovTroops=0;
-			DispatchedArmyReset(8);
-			venus.LaunchTheTR();
+			if(city_8_NumGovTroops>0)
+			{
+				city_8_NumGovTroops=0;
+				DispatchedArmyReset(8);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -3137,9 +3161,12 @@ public class VenusCity_GR : MonoBehaviour {
 		}
 		if(signal_CityFallbackOn==1)
 		{
-			city_9_NumGovTroops=0;
-			DispatchedArmyReset(9);
-			venus.LaunchTheTR();
+			if(city_9_NumGovTroops>0)
+			{
+				city_9_NumGovTroops=0;
+				DispatchedArmyReset(9);
+				venus.LaunchTheTR();
+			}
 			signal_CityMoveOn=0;
 			signal_CityAttackOn=0;
 		}
@@ -3236,9 +3263,9 @@ public class VenusCity_GR : MonoBehaviour {
 				}
 			}
 		}
-		// Touches are checked every frame while a finger is down, not only when it first touches.
-		// A held touch can therefore apply an order more than once.
-		if(Input.touchCount>0 && view.viewPosition==22)
+		// Touches are checked only on the frame a finger first touches, so a held touch applies
+		// an order once.
+		if(Input.touchCount>0 && Input.GetTouch(0).phase==TouchPhase.Began && view.viewPosition==22)
 		{
 			Ray longLay=Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 			RaycastHit rh;
