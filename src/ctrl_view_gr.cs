@@ -94,8 +94,8 @@ public class Ctrl_View_GR : MonoBehaviour
 	public float		minimumDistance;
 
 	/// <summary>
-	/// While 1, Update pulls zoomValue down by 0.1 each frame until the camera is 55 units or more
-	/// from Earth, and then clears it to 0.
+	/// While 1, Update pulls zoomValue down by 0.1 each frame until the camera is maximumDistance or
+	/// more from Earth, and then clears it to 0.
 	/// </summary>
 	public int			signal_CameraEffect;
 
@@ -283,15 +283,15 @@ public class Ctrl_View_GR : MonoBehaviour
 
 		if(signal_CameraEffect == 1)
 		{
-			// Start-up pull-back. Each frame adds 0.1 to the zoom-out until the camera is 55 units
-			// from Earth. This works only in views that use zoomValue, because other views fix z
+			// Start-up pull-back. Each frame adds 0.1 to the zoom-out until the camera is
+			// maximumDistance from Earth. This works only in views that use zoomValue, because other views fix z
 			// and the distance may never grow.
-			if(Vector3.Distance(earth.position, transform.position) < 55.0f)
+			if(Vector3.Distance(earth.position, transform.position) < maximumDistance)
 			{
 				zoomValue -= 0.1f;
 			}
 
-			if(Vector3.Distance(earth.position, transform.position) >= 55.0f)
+			if(Vector3.Distance(earth.position, transform.position) >= maximumDistance)
 			{
 				signal_CameraEffect = 0;
 			}
