@@ -370,6 +370,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
                         {
                             signal_WinBySurrenderByEarth = 1;
                             signal_IsRebel = 0;
+                            signal_ShowColonyInfo = 1;
                             intimacy_MER += Random.Range(70, 75);
                             // If the cease-fire is signed before Earth approved independence,
                             // Earth loses 80 to 91% of its numSDF_EAR and its four upgrade levels
@@ -773,7 +774,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
     public void CeasfireByAlienInvasion()
     {
         signal_IsRebel = 0; intimacy_MER += Random.Range(81, 95);
-        colonyInformation = string.Empty; signal_WinBySurrenderByEarth = 0;
+        signal_ShowColonyInfo = 1; colonyInformation = string.Empty; signal_WinBySurrenderByEarth = 0;
         signal_UEventOvercame = 1;
 		mercuryCity.RebelArmyReset();
     }

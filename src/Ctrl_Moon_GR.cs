@@ -418,7 +418,7 @@ public class Ctrl_Moon_GR : MonoBehaviour
 				GUI.Label (new Rect (xPos_Info, Screen.height*12/20, Screen.height/10, Screen.height/10), "Intimacy: "+intimacy_MOO.ToString(), styleIntimacy);					
 				
 				// Colony text is hidden during war (DeclareWarToGov sets signal_ShowColonyInfo to
-				// 0) until a hit or surrender sets it back.
+				// 0) until a hit, a cease-fire or surrender sets it back.
 				if (signal_ShowColonyInfo==1 && signal_HumanLandOnMOO==1)
 					GUI.Label (new Rect (xPos_Info, Screen.height*13/20, Screen.height/10, Screen.height/10), colonyInformation, styleColonyInfo);
 
@@ -528,6 +528,7 @@ public class Ctrl_Moon_GR : MonoBehaviour
 						{
 							signal_WinBySurrenderByEarth = 1;
 							signal_IsRebel=0;
+							signal_ShowColonyInfo=1;
 							intimacy_MOO += Random.Range(70, 75);
 
 							// A ceasefire without prior approval removes 80..91% of Earth's SDF
@@ -1057,7 +1058,7 @@ public class Ctrl_Moon_GR : MonoBehaviour
 	{
 		// Alien ceasefire restores 81..94 intimacy, which is not clamped here.
 		signal_IsRebel=0; intimacy_MOO += Random.Range(81, 95);
-		colonyInformation=string.Empty; signal_WinBySurrenderByEarth = 0;
+		signal_ShowColonyInfo=1; colonyInformation=string.Empty; signal_WinBySurrenderByEarth = 0;
 
 		signal_UEventOvercame = 1;
 

@@ -461,6 +461,7 @@ public class Ctrl_Venus_GR : MonoBehaviour {
 						{
 							signal_WinBySurrenderByEarth=1;
 							signal_IsRebel=0;
+							signal_ShowColonyInfo=1;
 							intimacy_VEN+=UnityEngine.Random.Range(70,75);//Alien invasion event is same with this case.
 
 							// If the war started without approved independence, a cease-fire costs
@@ -1153,6 +1154,7 @@ public class Ctrl_Venus_GR : MonoBehaviour {
 		// An alien attack forces peace and adds 81..94 intimacy. The next military tick clamps the
 		// total to 100.
 		intimacy_VEN+=UnityEngine.Random.Range(81,95);
+		signal_ShowColonyInfo=1;
 		colonyInformation=string.Empty;
 		signal_WinBySurrenderByEarth=0;
 		signal_UEventOvercame=1;
