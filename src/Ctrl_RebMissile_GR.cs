@@ -154,12 +154,12 @@ public class Ctrl_RebMissile_GR : MonoBehaviour {
 
         RaycastHit hit;
 
-        // The "||" stops at the first ray that hits anything, and hit then holds that ray's
-        // result; a later ray is not tried even when the first hit is not a rocket.
-        if(Physics.Raycast(point_LandFinder.position, point_LandFinder.up, out hit, (Screen.width*2)) 
-        || Physics.Raycast(point_UnitGuider1.position, point_UnitGuider1.up, out hit, (Screen.width*2))
-        || Physics.Raycast(point_UnitGuider2.position, point_UnitGuider2.up, out hit, (Screen.width*2))
-        || Physics.Raycast(point_UnitGuider3.position, point_UnitGuider3.up, out hit, (Screen.width*2))){  
+        // The "||" stops at the first ray that hits a rocket, and hit then holds that ray's
+        // result; a ray that hits something else does not keep the later rays from being tried.
+        if((Physics.Raycast(point_LandFinder.position, point_LandFinder.up, out hit, (Screen.width*2)) && hit.collider.gameObject.tag == "Rocket") 
+        || (Physics.Raycast(point_UnitGuider1.position, point_UnitGuider1.up, out hit, (Screen.width*2)) && hit.collider.gameObject.tag == "Rocket")
+        || (Physics.Raycast(point_UnitGuider2.position, point_UnitGuider2.up, out hit, (Screen.width*2)) && hit.collider.gameObject.tag == "Rocket")
+        || (Physics.Raycast(point_UnitGuider3.position, point_UnitGuider3.up, out hit, (Screen.width*2)) && hit.collider.gameObject.tag == "Rocket")){  
 
             if(hit.collider.gameObject.tag == "Rocket") {
             
