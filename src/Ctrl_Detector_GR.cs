@@ -259,11 +259,15 @@ public class Ctrl_Detector_GR : MonoBehaviour
 
     /// <summary>
     /// Marks the unit destroyed and removes its ID at once, but the object itself lives for
-    /// deathTime more seconds; Update moves it to z = -2000 in that window. Can run more than once
-    /// if several hazards hit in the same frame.
+    /// deathTime more seconds; Update moves it to z = -2000 in that window. A second call does
+    /// nothing.
     /// </summary>
     void ExplosionAndDestroy(float deathTime)
     {
+        if (signal_ObjectDestroyed == 1)
+        {
+            return;
+        }
         explosionSoundSource.Play();
         explosionSoundSource.Play();
         Instantiate(explosion, transform.position, transform.rotation);

@@ -219,10 +219,13 @@ public class Ctrl_DispersionProjectile : MonoBehaviour {
 
 	/// <summary>
 	/// This sets signal_ObjectDestroyed, which Update uses to stop the camera follow and to push
-	/// the object to z = 2000 until Destroy runs after deathTime seconds. Several paths can call
-	/// this in the same frame, since nothing guards against a second call.
+	/// the object to z = 2000 until Destroy runs after deathTime seconds. A second call does
+	/// nothing.
 	/// </summary>
 	public void ExplosionAndDestroy(float deathTime) {
+		if (signal_ObjectDestroyed == 1) {
+			return;
+		}
 		explosionSoundSource.Play();
 		explosionSoundSource.Play();
 

@@ -171,6 +171,10 @@ public class Ctrl_MultipleRocket_GR : MonoBehaviour
     }
     public void ExplosionAndDestroy(float deathTime)
     {
+        if (signal_ObjectDestroyed == 1)
+        {
+            return;
+        }
         //소리까지 2배로 키우기!
         explosionSoundSource.Play();
         explosionSoundSource.Play();

@@ -139,6 +139,7 @@ public class Ctrl_SatelliteRocket_GR : MonoBehaviour {
 	/// away on z.
 	/// </summary>
 	void ExplosionAndDestroy(float deathTime){
+		if(signal_ObjectDestroyed==1){	return;	}
 		explosionSoundSource.Play();	explosionSoundSource.Play();
 		Instantiate(explosion, transform.position, transform.rotation);
 		signal_ObjectDestroyed=1;

@@ -330,6 +330,9 @@ public class Ctrl_SpaceFleet_GR : MonoBehaviour {
 	/// runs after deathTime.
 	/// </summary>
 	public void ExplosionAndDestroy(float deathTime){
+		if(signal_ObjectDestroyed == 1){
+			return;
+		}
 		explosionSoundSource.Play();
 		Instantiate(explosion, transform.position, transform.rotation);
 		signal_ObjectDestroyed = 1;
