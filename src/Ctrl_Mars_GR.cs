@@ -718,9 +718,8 @@ public class Ctrl_Mars_GR : MonoBehaviour {
 				DeclareWarToGov();
 			}
 		}
-		// Runs even when humans have not landed. Any population at or below 0, including the
-		// starting 0, calls PlanetReset every frame.
-		if (population_MAR <= 0)
+		// Only a colony that humans have landed on is ruined when its population reaches 0.
+		if (signal_HumanLandOnMAR == 1 && population_MAR <= 0)
 		{
 			PlanetReset();
 		}

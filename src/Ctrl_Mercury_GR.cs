@@ -473,9 +473,9 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
 				&& signal_IsRebel == 0)
             { DeclareWarToGov(); }
         }
-        // This runs even when no humans have landed, so a population driven to zero or below by
-        // any source resets the planet on the next frame.
-        if (population_MER <= 0) { PlanetReset(); }
+        // Only a colony that humans have landed on is reset when its population is driven to zero
+        // or below by any source.
+        if (signal_HumanLandOnMER == 1 && population_MER <= 0) { PlanetReset(); }
         if (intimacy_MER < 0) { intimacy_MER = 0; }
     }
     void DeclareIndependence()

@@ -635,9 +635,8 @@ public class Ctrl_Moon_GR : MonoBehaviour
 			if ( signal_IndependentNation==1 && intimacy_MOO<43-approvedIndependentNationByEarth*40 && milPower_MOO>countWar*81 
 				&& spaceCenter.warringPlanets<2 && signal_IsRebel==0) DeclareWarToGov();
 		}
-		// This check runs whether or not humans have landed, so any population at or below zero
-		// calls PlanetReset.
-		if (population_MOO<=0) PlanetReset();
+		// Only a colony that humans have landed on is ruined when its population reaches zero.
+		if (signal_HumanLandOnMOO==1 && population_MOO<=0) PlanetReset();
 		if (intimacy_MOO<0) intimacy_MOO=0;
 	}	
 

@@ -172,8 +172,7 @@ namespace Tests
 
 			// A grown colony (its numbers jumped ahead) past the thresholds declares independence;
 			// the approval button on its panel approves it.
-			moon.population_MOO = 60; moon.ecoPower_MOO = 60; moon.sciTech_MOO = 60; moon.milPower_MOO = 70;
-			Assert.True(moon.intimacy_MOO < 45);
+			moon.population_MOO = 60; moon.ecoPower_MOO = 60; moon.sciTech_MOO = 60; moon.milPower_MOO = 70; moon.intimacy_MOO = 40;
 			Frames(2);
 			Assert.Equal(1, moon.signal_IndependentNation);
 			Assert.Equal(0, moon.signal_IsRebel);
