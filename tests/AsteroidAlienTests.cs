@@ -248,10 +248,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Colony_ruin_banner_fades_once_and_stays_gone()
+		public void Colony_ruin_banner_shows_only_for_a_ruined_colony_and_fades_once()
 		{
-			// With no colony founded, every colony reports its ruin each frame.
+			// With no colony founded, no colony reports its ruin.
 			Mission();
+			Assert.False(Until(() => SpaceCenter.alphaColonyRuin > 0, 5), "a ruin shows with no colony founded");
+			// A founded colony whose people are gone is ruined once.
+			Press(KeyCode.Alpha8);
+			Find<Ctrl_Moon_GR>("Moon_GR").population_MOO = 0;
+			Assert.True(Until(() => SpaceCenter.alphaColonyRuin > 0, 1), "the ruin does not show");
+			Assert.Equal("The MOON Colony is Ruined", SpaceCenter.str_ColonyRuin);
 			Assert.True(Until(() => SpaceCenter.alphaColonyRuin <= 0, 12), "the colony-ruin banner does not fade");
 			Assert.False(Until(() => SpaceCenter.alphaColonyRuin > 0, 60), "the colony-ruin banner shows again");
 		}
