@@ -77,8 +77,7 @@ public class InterceptorMissile_MOO_GR : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other)
 	{
-		// Any of these tags detonates the missile; "MarsArmy" is not among them, although it can
-		// be chased.
+		// Any of these tags detonates the missile.
 		if(other.gameObject.tag == "Rocket" ||
 		   other.gameObject.tag == "Planet" ||
 		   other.gameObject.tag == "Earth" ||
@@ -87,6 +86,7 @@ public class InterceptorMissile_MOO_GR : MonoBehaviour
 		   other.gameObject.tag == "Enemy" ||
 		   other.gameObject.tag == "MoonArmy" ||
 		   other.gameObject.tag == "VenusArmy" ||
+		   other.gameObject.tag == "MarsArmy" ||
 		   other.gameObject.tag == "MercuryArmy")
 		{
 			ExplosionAndDestroy(1f);

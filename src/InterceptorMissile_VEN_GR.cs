@@ -100,7 +100,7 @@ public class InterceptorMissile_VEN_GR : MonoBehaviour
             other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" ||
             other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy" ||
             other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" ||
-            other.gameObject.tag == "MercuryArmy")
+            other.gameObject.tag == "MarsArmy" || other.gameObject.tag == "MercuryArmy")
         {
             ExplosionAndDestroy(1.0f);
         }
