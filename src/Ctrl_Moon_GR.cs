@@ -115,7 +115,7 @@ public class Ctrl_Moon_GR : MonoBehaviour
 	/// Recomputed on every OnGUI call, so this initial value only covers frames before the first
 	/// GUI pass.
 	/// </summary>
-	float edgeSize=Screen.height/25;		// Edge size of planet image
+	float edgeSize;		// Edge size of planet image
 	Rect rect_WorldView;		// Rect monet image label in worldView
 
 	public float alphaPlanetTag=1.0f;		// Alpha of the planet tag in worldView
@@ -183,6 +183,7 @@ public class Ctrl_Moon_GR : MonoBehaviour
 	
 	void Start ()
 	{
+		edgeSize=Screen.height/25;
 		// Scipts
 		spaceCenter = GameObject.Find("SpaceCenter_GR").GetComponent<Ctrl_SpaceCenter_GR>();
 		cameraPosition = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();

@@ -34,13 +34,14 @@ public class MissionClientUI_GR : MonoBehaviour {
 	float                                        waitStartEffect = 5f;
 	float                                        timeStartEffect;
 	/// <summary>
-	/// Read once when the component is created, so a later screen size change does not resize the
+	/// Read once when the component starts, so a later screen size change does not resize the
 	/// menu buttons.
 	/// </summary>
-	float                                        buttonSize = Screen.height*0.3f;
+	float                                        buttonSize;
 	
 	void Start()
 	{
+		buttonSize = Screen.height*0.3f;
 		missionManager = GameObject.Find("MissionManager_GR").GetComponent<MissionManager_GR>();		
 		earth = GameObject.Find("Earth_GR").GetComponent<Ctrl_Earth_GR>();	
 		view = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
