@@ -1137,25 +1137,26 @@ public class MoonCity_GR : MonoBehaviour {
 	// ignored, and Init_MissionStatus puts every city back to 0.
 	if (signal_city_1_MissionStatus == 1 || signal_city_1_MissionStatus == -1){
 		if (signal_city_1_MissionStatus == 1){
+		// The surviving troop count is added to the operations count, not assigned to it. Example:
+		// 4 government troops and 4 operations troops become 8 operations troops.
+		if (signal_City1_GovOccupation == 0) city_1_NumOpsGovTroops += city_1_NumGovTroops;
 		signal_City1_GovOccupation = 1;
 		signal_City1_RebOccupation = 0;
 		signal_City_1_DoingWar = 0;
 		city_1_NumRebTroops = 0;
 		city_1_NumOpsRebTroops = 0;
-		// The surviving troop count is added to the operations count, not assigned to it. Example:
-		// 4 government troops and 4 operations troops become 8 operations troops.
-		city_1_NumOpsGovTroops += city_1_NumGovTroops;
 		}
 		if (signal_city_1_MissionStatus == -1){
+		if (signal_City1_RebOccupation == 0) city_1_NumOpsRebTroops += city_1_NumRebTroops;
 		signal_City1_GovOccupation = 0;
 		signal_City1_RebOccupation = 1;
 		signal_City_1_DoingWar = 0;
 		city_1_NumGovTroops = 0;
 		city_1_NumOpsGovTroops = 0;
-		city_1_NumOpsRebTroops += city_1_NumRebTroops;
 		}
 		// Every city whose status is set shares one timer. While the status stays at 1 or -1, the
-		// block above is re-applied each frame until about 3 s have passed.
+		// block above is re-applied each frame until about 3 s have passed; the troops are added
+		// only on the first, while the occupation flag is still 0 from the battle.
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
 			// The view returns to the map only if the player is still watching this city's battle.
@@ -1170,20 +1171,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_2_MissionStatus == 1 || signal_city_2_MissionStatus == -1){
 		if (signal_city_2_MissionStatus == 1){
+		if (signal_City2_GovOccupation == 0) city_2_NumOpsGovTroops += city_2_NumGovTroops;
 		signal_City2_GovOccupation = 1;
 		signal_City2_RebOccupation = 0;
 		signal_City_2_DoingWar = 0;
 		city_2_NumRebTroops = 0;
 		city_2_NumOpsRebTroops = 0;
-		city_2_NumOpsGovTroops += city_2_NumGovTroops;
 		}
 		if (signal_city_2_MissionStatus == -1){
+		if (signal_City2_RebOccupation == 0) city_2_NumOpsRebTroops += city_2_NumRebTroops;
 		signal_City2_GovOccupation = 0;
 		signal_City2_RebOccupation = 1;
 		signal_City_2_DoingWar = 0;
 		city_2_NumGovTroops = 0;
 		city_2_NumOpsGovTroops = 0;
-		city_2_NumOpsRebTroops += city_2_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1197,20 +1198,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_3_MissionStatus == 1 || signal_city_3_MissionStatus == -1){
 		if (signal_city_3_MissionStatus == 1){
+		if (signal_City3_GovOccupation == 0) city_3_NumOpsGovTroops += city_3_NumGovTroops;
 		signal_City3_GovOccupation = 1;
 		signal_City3_RebOccupation = 0;
 		signal_City_3_DoingWar = 0;
 		city_3_NumRebTroops = 0;
 		city_3_NumOpsRebTroops = 0;
-		city_3_NumOpsGovTroops += city_3_NumGovTroops;
 		}
 		if (signal_city_3_MissionStatus == -1){
+		if (signal_City3_RebOccupation == 0) city_3_NumOpsRebTroops += city_3_NumRebTroops;
 		signal_City3_GovOccupation = 0;
 		signal_City3_RebOccupation = 1;
 		signal_City_3_DoingWar = 0;
 		city_3_NumGovTroops = 0;
 		city_3_NumOpsGovTroops = 0;
-		city_3_NumOpsRebTroops += city_3_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1224,20 +1225,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_4_MissionStatus == 1 || signal_city_4_MissionStatus == -1){
 		if (signal_city_4_MissionStatus == 1){
+		if (signal_City4_GovOccupation == 0) city_4_NumOpsGovTroops += city_4_NumGovTroops;
 		signal_City4_GovOccupation = 1;
 		signal_City4_RebOccupation = 0;
 		signal_City_4_DoingWar = 0;
 		city_4_NumRebTroops = 0;
 		city_4_NumOpsRebTroops = 0;
-		city_4_NumOpsGovTroops += city_4_NumGovTroops;
 		}
 		if (signal_city_4_MissionStatus == -1){
+		if (signal_City4_RebOccupation == 0) city_4_NumOpsRebTroops += city_4_NumRebTroops;
 		signal_City4_GovOccupation = 0;
 		signal_City4_RebOccupation = 1;
 		signal_City_4_DoingWar = 0;
 		city_4_NumGovTroops = 0;
 		city_4_NumOpsGovTroops = 0;
-		city_4_NumOpsRebTroops += city_4_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1251,20 +1252,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_5_MissionStatus == 1 || signal_city_5_MissionStatus == -1){
 		if (signal_city_5_MissionStatus == 1){
+		if (signal_City5_GovOccupation == 0) city_5_NumOpsGovTroops += city_5_NumGovTroops;
 		signal_City5_GovOccupation = 1;
 		signal_City5_RebOccupation = 0;
 		signal_City_5_DoingWar = 0;
 		city_5_NumRebTroops = 0;
 		city_5_NumOpsRebTroops = 0;
-		city_5_NumOpsGovTroops += city_5_NumGovTroops;
 		}
 		if (signal_city_5_MissionStatus == -1){
+		if (signal_City5_RebOccupation == 0) city_5_NumOpsRebTroops += city_5_NumRebTroops;
 		signal_City5_GovOccupation = 0;
 		signal_City5_RebOccupation = 1;
 		signal_City_5_DoingWar = 0;
 		city_5_NumGovTroops = 0;
 		city_5_NumOpsGovTroops = 0;
-		city_5_NumOpsRebTroops += city_5_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1278,20 +1279,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_6_MissionStatus == 1 || signal_city_6_MissionStatus == -1){
 		if (signal_city_6_MissionStatus == 1){
+		if (signal_City6_GovOccupation == 0) city_6_NumOpsGovTroops += city_6_NumGovTroops;
 		signal_City6_GovOccupation = 1;
 		signal_City6_RebOccupation = 0;
 		signal_City_6_DoingWar = 0;
 		city_6_NumRebTroops = 0;
 		city_6_NumOpsRebTroops = 0;
-		city_6_NumOpsGovTroops += city_6_NumGovTroops;
 		}
 		if (signal_city_6_MissionStatus == -1){
+		if (signal_City6_RebOccupation == 0) city_6_NumOpsRebTroops += city_6_NumRebTroops;
 		signal_City6_GovOccupation = 0;
 		signal_City6_RebOccupation = 1;
 		signal_City_6_DoingWar = 0;
 		city_6_NumGovTroops = 0;
 		city_6_NumOpsGovTroops = 0;
-		city_6_NumOpsRebTroops += city_6_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1305,20 +1306,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_7_MissionStatus == 1 || signal_city_7_MissionStatus == -1){
 		if (signal_city_7_MissionStatus == 1){
+		if (signal_City7_GovOccupation == 0) city_7_NumOpsGovTroops += city_7_NumGovTroops;
 		signal_City7_GovOccupation = 1;
 		signal_City7_RebOccupation = 0;
 		signal_City_7_DoingWar = 0;
 		city_7_NumRebTroops = 0;
 		city_7_NumOpsRebTroops = 0;
-		city_7_NumOpsGovTroops += city_7_NumGovTroops;
 		}
 		if (signal_city_7_MissionStatus == -1){
+		if (signal_City7_RebOccupation == 0) city_7_NumOpsRebTroops += city_7_NumRebTroops;
 		signal_City7_GovOccupation = 0;
 		signal_City7_RebOccupation = 1;
 		signal_City_7_DoingWar = 0;
 		city_7_NumGovTroops = 0;
 		city_7_NumOpsGovTroops = 0;
-		city_7_NumOpsRebTroops += city_7_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1332,20 +1333,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_8_MissionStatus == 1 || signal_city_8_MissionStatus == -1){
 		if (signal_city_8_MissionStatus == 1){
+		if (signal_City8_GovOccupation == 0) city_8_NumOpsGovTroops += city_8_NumGovTroops;
 		signal_City8_GovOccupation = 1;
 		signal_City8_RebOccupation = 0;
 		signal_City_8_DoingWar = 0;
 		city_8_NumRebTroops = 0;
 		city_8_NumOpsRebTroops = 0;
-		city_8_NumOpsGovTroops += city_8_NumGovTroops;
 		}
 		if (signal_city_8_MissionStatus == -1){
+		if (signal_City8_RebOccupation == 0) city_8_NumOpsRebTroops += city_8_NumRebTroops;
 		signal_City8_GovOccupation = 0;
 		signal_City8_RebOccupation = 1;
 		signal_City_8_DoingWar = 0;
 		city_8_NumGovTroops = 0;
 		city_8_NumOpsGovTroops = 0;
-		city_8_NumOpsRebTroops += city_8_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
@@ -1359,20 +1360,20 @@ public class MoonCity_GR : MonoBehaviour {
 		}
 	if (signal_city_9_MissionStatus == 1 || signal_city_9_MissionStatus == -1){
 		if (signal_city_9_MissionStatus == 1){
+		if (signal_City9_GovOccupation == 0) city_9_NumOpsGovTroops += city_9_NumGovTroops;
 		signal_City9_GovOccupation = 1;
 		signal_City9_RebOccupation = 0;
 		signal_City_9_DoingWar = 0;
 		city_9_NumRebTroops = 0;
 		city_9_NumOpsRebTroops = 0;
-		city_9_NumOpsGovTroops += city_9_NumGovTroops;
 		}
 		if (signal_city_9_MissionStatus == -1){
+		if (signal_City9_RebOccupation == 0) city_9_NumOpsRebTroops += city_9_NumRebTroops;
 		signal_City9_GovOccupation = 0;
 		signal_City9_RebOccupation = 1;
 		signal_City_9_DoingWar = 0;
 		city_9_NumGovTroops = 0;
 		city_9_NumOpsGovTroops = 0;
-		city_9_NumOpsRebTroops += city_9_NumRebTroops;
 		}
 		time_ViewConverting += Time.deltaTime;
 		if (time_ViewConverting > wait_ViewConverting){
