@@ -2515,11 +2515,13 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		// Unlike Movement, Fallback does not return troops to sizeOfDispatchedArmy. The city's
-		// troops and unit stock are cleared, and LaunchTheTR is called.
+		// troops and unit stock are cleared, and LaunchTheTR is called, only where it has troops.
 		if(signal_CityFallbackOn == 1){
+		if(city_1_NumGovTroops > 0){
 		city_1_NumGovTroops = 0;
 		DispatchedArmyReset(1);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2560,9 +2562,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_2_NumGovTroops > 0){
 		city_2_NumGovTroops = 0;
 		DispatchedArmyReset(2);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2603,9 +2607,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_3_NumGovTroops > 0){
 		city_3_NumGovTroops = 0;
 		DispatchedArmyReset(3);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2646,9 +2652,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_4_NumGovTroops > 0){
 		city_4_NumGovTroops = 0;
 		DispatchedArmyReset(4);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2689,9 +2697,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_5_NumGovTroops > 0){
 		city_5_NumGovTroops = 0;
 		DispatchedArmyReset(5);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2732,9 +2742,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_6_NumGovTroops > 0){
 		city_6_NumGovTroops = 0;
 		DispatchedArmyReset(6);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2775,9 +2787,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_7_NumGovTroops > 0){
 		city_7_NumGovTroops = 0;
 		DispatchedArmyReset(7);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2818,9 +2832,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_8_NumGovTroops > 0){
 		city_8_NumGovTroops = 0;
 		DispatchedArmyReset(8);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
@@ -2861,9 +2877,11 @@ public class MarsCity_GR : MonoBehaviour {
 			signal_CityFallbackOn = 0;
 		}
 		if(signal_CityFallbackOn == 1){
+		if(city_9_NumGovTroops > 0){
 		city_9_NumGovTroops = 0;
 		DispatchedArmyReset(9);
 		mars.LaunchTheTR();
+		}
 		signal_CityMoveOn = 0;
 		signal_CityAttackOn = 0;
 		}
