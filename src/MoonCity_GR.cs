@@ -2937,9 +2937,8 @@ public class MoonCity_GR : MonoBehaviour {
         if (hit.collider.gameObject.name == "City9"){DoCity9();}
     }
 	}
-	// This fires on every frame with a touch down, not only when a touch begins, so a held touch
-	// on a city repeats its action each frame.
-	if (Input.touchCount > 0 && view.viewPosition == 11) {
+	// This fires only on the frame a touch begins, so a held touch on a city acts once.
+	if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began && view.viewPosition == 11) {
 	Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 	RaycastHit hit;
 	 	  if (Physics.Raycast(ray, out hit)){
