@@ -182,13 +182,8 @@ namespace Tests
 		public void Zoom_stays_within_its_limits_and_only_a_right_hand_one_finger_drag_zooms()
 		{
 			Mission();
-			// The start-up pull-back holds the camera until it has once been far from Earth: the
-			// Operations board and back, then H closes the production panel.
-			Select("image_TransparentButton");
-			Frames(20);
-			Select("image_OperationsBoardSmall");
-			Select("image_OperationsBoard");
-			Press(KeyCode.H);
+			// The start-up pull-back ends once the camera is at the zoom-out limit.
+			Seconds(6);
 			Assert.Equal(0, View.viewPosition);
 
 			HoldKey(KeyCode.Equals, 300);
