@@ -263,6 +263,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Alien_fleets_come_in_2099_and_again_in_2105()
+		{
+			var mission = Mission();
+			Press(KeyCode.Alpha8);
+			mission.updatedYear = 2099;
+			Frames(2);
+			Assert.Single(Droids);
+			mission.updatedYear = 2100;
+			Frames(2);
+			mission.updatedYear = 2105;
+			Frames(2);
+			Assert.Equal(2, Droids.Length);
+		}
+
+		[Fact]
 		public void Aliens_go_for_their_target_and_2160_decides()
 		{
 			var mission = Mission();
