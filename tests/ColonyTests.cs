@@ -62,7 +62,7 @@ namespace Tests
 			return condition();
 		}
 
-		public static T Field<T>(object script, string name) => (T)script.GetType().GetField(name).GetValue(script);
+		public static T Field<T>(object script, string name) => (T)script.GetType().GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(script);
 
 		/// <summary>Jumps the Moon colony's numbers ahead, as its growth would in time, and runs two frames.</summary>
 		public static void MoonNumbers(Ctrl_Moon_GR moon, float population, float economy, float science, float military, float intimacy)
@@ -382,9 +382,12 @@ namespace Tests
 			Frames(1);
 			Assert.Equal(infantry + 1, Count<Ctrl_GovInfantry_GR>());
 			Assert.True(Until(() => Field<int>(city, "signal_city_" + i + "_MissionStatus") == 1, 5), "the infantry did not reach the rebel base");
+			int operations = Field<int>(city, "city_" + i + "_NumOpsGovTroops");
 			Frames(1);
 			Assert.Equal(0, Field<int>(city, "city_" + i + "_NumRebTroops"));
 			Assert.True(Until(() => View.viewPosition == map, 4), "no return to the map");
+			// The won city's troops join its operations pool once, not on every frame of the wait.
+			Assert.InRange(Field<int>(city, "city_" + i + "_NumOpsGovTroops"), operations, operations + Field<int>(city, "city_" + i + "_NumGovTroops"));
 			Assert.Equal(0, SpaceCenter.colonyWarOn);
 		}
 
@@ -424,6 +427,9 @@ namespace Tests
 			// City 2 by Z and 2; Fallback on it clears its troops and launches the transport home.
 			WinCity(city, 2, map, true);
 			Click("image_ColonyFallbackSmall");
+			ClickAt(Field<Transform>(city, "point_City_2"));
+			Assert.Equal(1, Count<Ctrl_TransportRocketGuidedToEarth_GR>());
+			// Fallback stays armed, but a city with no troops left launches nothing.
 			ClickAt(Field<Transform>(city, "point_City_2"));
 			Assert.Equal(1, Count<Ctrl_TransportRocketGuidedToEarth_GR>());
 			Assert.Equal(29, Field<int>(colony, "sizeOfDispatchedArmy"));
