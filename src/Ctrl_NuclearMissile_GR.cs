@@ -111,16 +111,16 @@ public class Ctrl_NuclearMissile_GR : MonoBehaviour
 
 
 
-        GUIStyle gslt = new GUIStyle();
-        gslt.richText = true;
-        gslt.fontSize = Screen.height / 60;
-        gslt.fontStyle = FontStyle.BoldAndItalic;
-        gslt.normal.textColor = Color.white;
+        GUIStyle textStyle = new GUIStyle();
+        textStyle.richText = true;
+        textStyle.fontSize = Screen.height / 60;
+        textStyle.fontStyle = FontStyle.BoldAndItalic;
+        textStyle.normal.textColor = Color.white;
 
         if (signal_ObjectDestroyed == 0 && missionManager.missionEnded == 0)
         {
             // Fuel is shown times ten as an integer, so 15.0 fuel reads 150.
-            GUI.Label(new Rect(pos_Rocket.x, Screen.height - pos_Rocket.y, Screen.height / 15, Screen.height / 15), ((int)(fuelForRocket * 10)).ToString(), gslt);
+            GUI.Label(new Rect(pos_Rocket.x, Screen.height - pos_Rocket.y, Screen.height / 15, Screen.height / 15), ((int)(fuelForRocket * 10)).ToString(), textStyle);
 
         }
 
