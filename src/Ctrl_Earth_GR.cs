@@ -1498,36 +1498,36 @@ public class Ctrl_Earth_GR : MonoBehaviour
 			
 			// The cast truncates the increase. At 50, 50 * 0.015 = 0.75 becomes 0, so this price
 			// stays put until it reaches 67, where 67 * 0.015 = 1.005 adds 1.
-			priceSatelite += (int)((float)priceSatelite * 0.015f);
+			priceSatelite += (int)(priceSatelite * 0.015f);
 			
 			if(spaceCenter.signal_NuclearMissileIsAvailable == 1)
 			{
 				// Prices only inflate once the unit is unlocked, so a locked unit keeps its
 				// starting price. At 85 the step is (int)1.275 = 1.
-				priceNuclear += (int)((float)priceNuclear * 0.015f);
+				priceNuclear += (int)(priceNuclear * 0.015f);
 			}
 			if(spaceCenter.signal_DetectorIsAvailable == 1)
 			{
 				// At 2%, 125 * 0.02 = 2.5 truncates to a step of 2.
-				priceDetector += (int)((float)priceDetector * 0.02f);
+				priceDetector += (int)(priceDetector * 0.02f);
 			}
 			if(spaceCenter.signal_TransporterIsAvailable == 1)
 			{
-				priceTransporter += (int)((float)priceTransporter * 0.02f);
+				priceTransporter += (int)(priceTransporter * 0.02f);
 				
 			}
 			if(spaceCenter.signal_MultipleRocketIsAvailable == 1)
 			{
-				priceMultiple += (int)((float)priceMultiple * 0.02f);
+				priceMultiple += (int)(priceMultiple * 0.02f);
 				
 			}
 			if(spaceCenter.signal_JUPAvail == 1)
 			{
-				priceDispersion += (int)((float)priceDispersion * 0.02f);
+				priceDispersion += (int)(priceDispersion * 0.02f);
 			}
 			if(spaceCenter.signal_SATAvail == 1)
 			{
-				priceLaserGun += (int)((float)priceLaserGun * 0.02f);
+				priceLaserGun += (int)(priceLaserGun * 0.02f);
 				
 			}
 			// Fleet inflation needs both of these to be active plus at least one inner body. The
@@ -1582,7 +1582,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_UpgradeFuelIncreasing = 0;
 						// The next level costs 5% more, truncated. For example, 500 becomes 525
 						// and then 551.
-						priceFuelIncreasing += (int)((float)priceFuelIncreasing * 0.05f);
+						priceFuelIncreasing += (int)(priceFuelIncreasing * 0.05f);
 					}
 					timeFuel = 0;
 				}
@@ -1614,7 +1614,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeSolarPowerTech = 0;
 						levelSolarPowerTech++;
 						signal_UpgradeSolarPowerTech = 0;
-						priceSolarPowerTech += (int)((float)priceSolarPowerTech * 0.05f);
+						priceSolarPowerTech += (int)(priceSolarPowerTech * 0.05f);
 					}
 					timeSolar = 0;
 				}
@@ -1642,7 +1642,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeDetector = 0;
 						levelDetectorUpgrading++;
 						signal_UpgradeDetector = 0;
-						priceDetectorUpgrading += (int)((float)priceDetectorUpgrading * 0.05f);
+						priceDetectorUpgrading += (int)(priceDetectorUpgrading * 0.05f);
 					}
 					timeDetector = 0;
 				}
@@ -1670,7 +1670,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeTransporterArming = 0;
 						levelTransporterArming++;
 						signal_UpgradeTransporterArming = 0;
-						priceTransporterArming += (int)((float)priceTransporterArming * 0.05f);
+						priceTransporterArming += (int)(priceTransporterArming * 0.05f);
 					}
 					timeTransporter = 0;
 				}
@@ -1698,7 +1698,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeGuideTech = 0;
 						levelGuideTech++;
 						signal_UpgradeGuideTech = 0;
-						priceGuideTech += (int)((float)priceGuideTech * 0.05f);
+						priceGuideTech += (int)(priceGuideTech * 0.05f);
 					}
 					timeGuideTech = 0;
 				}
@@ -1729,7 +1729,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeMultipleRocket = 0;
 						levelMultipleRocketUpgrading++;
 						signal_UpgradeMultipleRocket = 0;
-						priceMultipleRocketUpgrading += (int)((float)priceMultipleRocketUpgrading * 0.05f);
+						priceMultipleRocketUpgrading += (int)(priceMultipleRocketUpgrading * 0.05f);
 					}
 					timeMultiple = 0;
 				}
@@ -1757,7 +1757,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeDP = 0;
 						levelDPUpgrading++;
 						signal_UpgradeDP = 0;
-						priceDPUpgrading += (int)((float)priceDPUpgrading * 0.05f);
+						priceDPUpgrading += (int)(priceDPUpgrading * 0.05f);
 					}
 					timeDP = 0;
 				}
@@ -1785,7 +1785,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeLaserGun = 0;
 						levelLaserGunUpgrading++;
 						signal_UpgradeLaserGun = 0;
-						priceLaserGunUpgrading += (int)((float)priceLaserGunUpgrading * 0.05f);
+						priceLaserGunUpgrading += (int)(priceLaserGunUpgrading * 0.05f);
 					}
 					timeLaserGun = 0;
 				}
@@ -1813,7 +1813,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeSpaceFleet = 0;
 						levelSpaceFleetUpgrading++;
 						signal_UpgradeSpaceFleet = 0;
-						priceSpaceFleetUpgrading += (int)((float)priceSpaceFleetUpgrading * 0.05f);
+						priceSpaceFleetUpgrading += (int)(priceSpaceFleetUpgrading * 0.05f);
 					}
 					timeSpaceFleet = 0;
 				}
@@ -1841,7 +1841,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						signal_DoingUpgradeSpaceBattleship = 0;
 						levelSpaceBattleshipUpgrading++;
 						signal_UpgradeSpaceBattleship = 0;
-						priceSpaceBattleshipUpgrading += (int)((float)priceSpaceBattleshipUpgrading * 0.05f);
+						priceSpaceBattleshipUpgrading += (int)(priceSpaceBattleshipUpgrading * 0.05f);
 					}
 					timeSpaceBattleship = 0;
 				}

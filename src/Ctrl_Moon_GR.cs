@@ -425,8 +425,8 @@ public class Ctrl_Moon_GR : MonoBehaviour
 
 				// Offset of buttons
 				if (!missionClientUI.menuOn)
-					if (GUI.Button(new Rect((float)(Screen.width*5/10-Screen.height/16), (float)(Screen.height*5/10-Screen.height/16), 
-					                       (float)(Screen.height/8), (float)(Screen.height/8)), new GUIContent(image_TransparentButton), new GUIStyle()))
+					if (GUI.Button(new Rect(Screen.width*5/10-Screen.height/16, Screen.height*5/10-Screen.height/16, 
+					                       Screen.height/8, Screen.height/8), new GUIContent(image_TransparentButton), new GUIStyle()))
 					{
 						cameraPosition.viewPosition = CameraView.DevHab;
 					}

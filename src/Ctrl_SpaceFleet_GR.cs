@@ -232,7 +232,7 @@ public class Ctrl_SpaceFleet_GR : MonoBehaviour {
 				// the ship, to where that line crosses the edge. This keeps its direction true.
 				// The slope is (y − cy)/(x − cx).
 				if(pos_Rocket.x < 0){
-					pos_Rocket.x = (float)0;
+					pos_Rocket.x = 0;
 					pos_Rocket.y = (Camera.main.WorldToScreenPoint(transform.position).y - 
 								    Screen.height / 2) /
 								   (Camera.main.WorldToScreenPoint(transform.position).x -
@@ -269,7 +269,7 @@ public class Ctrl_SpaceFleet_GR : MonoBehaviour {
 									(Screen.height-Screen.height / 2) + Screen.width / 2 - Screen.height / 20;
 					
 					if(pos_Rocket.x < 0){
-						pos_Rocket.x = (float)0;
+						pos_Rocket.x = 0;
 					}
 					
 					if(pos_Rocket.x > (Screen.width - Screen.height / 20)){
