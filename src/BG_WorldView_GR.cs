@@ -26,7 +26,7 @@ public class BG_WorldView_GR : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(view.viewPosition == -2){
+		if(view.viewPosition == CameraView.WorldView){
 
 			//nothing
 

@@ -28,7 +28,7 @@ public class Background_GR : MonoBehaviour {
 
 		// When viewPosition is -2 the background tilts ten degrees about X; any other value
 		// restores it flat.
-		if(view.viewPosition == -2){
+		if(view.viewPosition == CameraView.WorldView){
 
 			transform.rotation = Quaternion.Euler(-10f,0,0);
 

@@ -1,6 +1,6 @@
 /// <summary>
-/// Values of Ctrl_View_GR.viewPosition that Ctrl_Moon_GR compares by name; Ctrl_Venus_GR and
-/// Ctrl_Mars_GR use the same values as literals.
+/// Values of Ctrl_View_GR.viewPosition compared by name: WorldView and Dcs in every script, Planet
+/// and DevHab (the Moon's own views) in Ctrl_Moon_GR.
 /// </summary>
 public static class CameraView {
 

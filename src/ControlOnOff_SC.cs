@@ -89,14 +89,14 @@ public class ControlOnOff_SC : MonoBehaviour {
 				}
 			}
 			// 지구 화면 & 각 행성 전경 화면
-			else if (view.viewPosition == 0 || view.viewPosition == -1) {
+			else if (view.viewPosition == 0 || view.viewPosition == CameraView.Dcs) {
 				// Any nonzero production signal hides all buttons, including the turn buttons.
 				if (earth.signal_RocketProductionOn == 0) {
 					if (!launchButton.activeSelf) {
 						launchButton.SetActive (true);
 					}
 					// 행성 전경 화면에서만 쓰는 버튼
-					if (view.viewPosition == -1) {
+					if (view.viewPosition == CameraView.Dcs) {
 						if (!boosterButton.activeSelf) {
 							boosterButton.SetActive (true);
 						}

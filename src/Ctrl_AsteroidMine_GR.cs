@@ -197,7 +197,7 @@ public class Ctrl_AsteroidMine_GR : MonoBehaviour {
 
             }
 
-            if (view.viewPosition == -2) {
+            if (view.viewPosition == CameraView.WorldView) {
                 GUI.Label(new Rect(pos_Asteroid.x - Screen.height / 90, Screen.height - pos_Asteroid.y - Screen.height / 90, Screen.height / 45, Screen.height / 45), image_Planet);
                 GUI.Label(new Rect(pos_Asteroid.x - Screen.height / 40, Screen.height - pos_Asteroid.y - Screen.height / 40, Screen.height / 20, Screen.height / 20), image_GravityRange);
             }

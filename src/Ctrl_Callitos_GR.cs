@@ -39,7 +39,7 @@ public class Ctrl_Callitos_GR : MonoBehaviour {
 	void OnGUI(){
 
 		// The label is drawn only while the mission view reports position -1.
-		if ( cameraPosition.viewPosition == -1 ){
+		if ( cameraPosition.viewPosition == CameraView.Dcs ){
 
 			pos_PlanetImage = Camera.main.WorldToScreenPoint(transform.position);
 

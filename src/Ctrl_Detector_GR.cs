@@ -120,7 +120,7 @@ public class Ctrl_Detector_GR : MonoBehaviour
 
         // -1 puts the mission camera into the mode that follows a unit; Update and the mine button
         // both check for it.
-        cameraPosition.viewPosition = -1;   // to see the information
+        cameraPosition.viewPosition = CameraView.Dcs;   // to see the information
 
         booster.SetActive(false);
         burningEffect.SetActive(false);
@@ -241,7 +241,7 @@ public class Ctrl_Detector_GR : MonoBehaviour
 
 
             // for space mine
-            if (cameraPosition.viewPosition == -1 && earth2.signal_RocketProductionOn == 0 && cameraPosition.viewPosition == -1 && idNum == spaceCenter.viewNum)
+            if (cameraPosition.viewPosition == CameraView.Dcs && earth2.signal_RocketProductionOn == 0 && cameraPosition.viewPosition == CameraView.Dcs && idNum == spaceCenter.viewNum)
             {
                 if (numTotalMine > 0)
                 {
@@ -618,7 +618,7 @@ public class Ctrl_Detector_GR : MonoBehaviour
         if (signal_ObjectDestroyed == 0)
         {
             // camera position
-            if (cameraPosition.viewPosition == -1 && fuelForRocket > 0 && idNum == spaceCenter.viewNum)
+            if (cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket > 0 && idNum == spaceCenter.viewNum)
             {
                 cameraPosition.transform.position = pos2;
                 spaceCenter.unitName = "Space Detector";

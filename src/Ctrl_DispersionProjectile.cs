@@ -128,7 +128,7 @@ public class Ctrl_DispersionProjectile : MonoBehaviour {
 
 		timer_Destroy = 0f;
 		waitingTime_Destroy = 5.0f;
-		cameraPosition.viewPosition = -1; // 처음엔 로켓 시야에서 시작
+		cameraPosition.viewPosition = CameraView.Dcs; // 처음엔 로켓 시야에서 시작
 
 		booster.SetActive(false);
 		burningEffect.SetActive(false);
@@ -207,7 +207,7 @@ public class Ctrl_DispersionProjectile : MonoBehaviour {
 
 			// The dispersion button shows only while this unit is the one being viewed, the camera
 			// follows the rocket (-1), Earth is not producing a rocket, and fuel is left.
-			if (cameraPosition.viewPosition == -1 && earth2.signal_RocketProductionOn == 0 && cameraPosition.viewPosition == -1 && idNum == spaceCenter.viewNum && fuelForRocket > 0f) {
+			if (cameraPosition.viewPosition == CameraView.Dcs && earth2.signal_RocketProductionOn == 0 && cameraPosition.viewPosition == CameraView.Dcs && idNum == spaceCenter.viewNum && fuelForRocket > 0f) {
 				if (GUI.Button (new Rect (Screen.width * 5 / 10 - Screen.height * 2 / 12 * 1.1f, Screen.height * 8 / 10, Screen.height * 2 / 18, Screen.height * 2 / 18), new GUIContent (image_SetDispersion), new GUIStyle ())) {
 					SubDispersionProjectileOn ();
 					ExplosionAndDestroy (2f);
@@ -503,7 +503,7 @@ public class Ctrl_DispersionProjectile : MonoBehaviour {
 		}
 
 		if (signal_ObjectDestroyed == 0) {
-			if (cameraPosition.viewPosition == -1 && fuelForRocket > 0 && idNum == spaceCenter.viewNum) {
+			if (cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket > 0 && idNum == spaceCenter.viewNum) {
 				cameraPosition.transform.position = posC2; // >>>카메라가 로켓에 고정된 시야일 때 용이하게
 				spaceCenter.unitName = "Dispersion Projectile";
 				spaceCenter.unitVelocity = (int)m_rigidbody.velocity.magnitude;

@@ -264,7 +264,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 			xPos_Title = Screen.width * (-0.32f) + Screen.width / 8 - Screen.width / 9;
 			xPos_Info = Screen.width * (-0.32f);
 		}
-		if((view.viewPosition != 0 && view.viewPosition != -2) || signal_RocketProductionOn == 0)
+		if((view.viewPosition != 0 && view.viewPosition != CameraView.WorldView) || signal_RocketProductionOn == 0)
 		{
 			yPos_Buttons = Screen.height * (13 / 10f);
 		}
@@ -292,7 +292,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 		}
 		// The operations-board view (-2) also slides the button row up, even with the production
 		// panel closed.
-		if(view.viewPosition == -2)
+		if(view.viewPosition == CameraView.WorldView)
 		{
 			if(yPos_Buttons > Screen.height * 8 / 10)
 			{
@@ -498,7 +498,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 			else
 			{
 				
-				if(view.viewPosition == -1)
+				if(view.viewPosition == CameraView.Dcs)
 				{
 					// In view -1 the name and a health bar appear above the planet. The bar width
 					// scales with population out of 100, so it reaches Screen.height / 8 at 100
@@ -510,7 +510,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 			
 			// The world view (-2) draws a small marker, the gravity-range image and a tag, all
 			// centred on the planet's screen point.
-			if(view.viewPosition == -2)
+			if(view.viewPosition == CameraView.WorldView)
 			{
 				rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height/80, Screen.height - pos_PlanetImage.y - Screen.height/80, Screen.height/40, Screen.height/40);
 				GUI.Label(rect_WorldView, image_Planet);
@@ -518,7 +518,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 				GUI.Label(new Rect(pos_PlanetImage.x - Screen.height/56, Screen.height - pos_PlanetImage.y - Screen.height/20, Screen.height/20, Screen.height/20), "EARTH", stylePlanetTag);
 			}
 			
-			if(view.viewPosition == 0 || view.viewPosition == -2)
+			if(view.viewPosition == 0 || view.viewPosition == CameraView.WorldView)
 			{
 				if(signal_RocketProductionOn == 1 && !missionClientUI.menuOn)
 				{
@@ -567,9 +567,9 @@ public class Ctrl_Earth_GR : MonoBehaviour
 					{
 						signal_UnitsDeploymentOn = 0;
 						signal_UnitsUpgradingOn = 0;
-						if(view.viewPosition != -2)
+						if(view.viewPosition != CameraView.WorldView)
 						{
-							view.viewPosition = -2;
+							view.viewPosition = CameraView.WorldView;
 							spaceCenter.signal_SatelliteOn = 0;
 							spaceCenter.signal_NuclearMissileOn = 0;
 							spaceCenter.signal_DetectorOn = 0;
@@ -589,7 +589,7 @@ public class Ctrl_Earth_GR : MonoBehaviour
 						}
 						spaceCenter.ButtonClickSound();
 					}
-					if(view.viewPosition == -2)
+					if(view.viewPosition == CameraView.WorldView)
 					{
 						image_OperationsBoardSelected = image_OperationsBoard;
 					}

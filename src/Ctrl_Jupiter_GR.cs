@@ -226,7 +226,7 @@ public class Ctrl_Jupiter_GR : MonoBehaviour {
 
             // On the world map, pos_PlanetImage is recomputed above, so an on-screen planet uses
             // its raw projection and an off-screen one uses its edge position.
-            if (cameraPosition.viewPosition == -2) {
+            if (cameraPosition.viewPosition == CameraView.WorldView) {
                 rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height / 50, Screen.height - pos_PlanetImage.y - Screen.height / 50, Screen.height / 25, Screen.height / 25);
                 GUI.Label(rect_WorldView, image_Planet);
                 GUI.Label(new Rect(pos_PlanetImage.x - Screen.height / 16, Screen.height - pos_PlanetImage.y - Screen.height / 16, Screen.height / 8, Screen.height / 8), image_GravityRange);

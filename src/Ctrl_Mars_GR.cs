@@ -352,7 +352,7 @@ public class Ctrl_Mars_GR : MonoBehaviour {
 			}
 			
 			// World View
-			else if (cameraPosition.viewPosition == -1)
+			else if (cameraPosition.viewPosition == CameraView.Dcs)
 			{
 				GUIStyle styleNavLandMARS = new GUIStyle();
 				styleNavLandMARS.richText = true;
@@ -388,7 +388,7 @@ public class Ctrl_Mars_GR : MonoBehaviour {
 				                   (((Screen.height / 10) * (population_MAR / 100f))), Screen.height / 50), greenBar);
 			}
 			
-			if (cameraPosition.viewPosition == -2)
+			if (cameraPosition.viewPosition == CameraView.WorldView)
 			{
 				rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height / 90, Screen.height - pos_PlanetImage.y - Screen.height / 90,
 				                              Screen.height / 45, Screen.height / 45);

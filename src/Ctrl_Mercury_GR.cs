@@ -225,7 +225,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
 				rect_EdgeImage = new Rect(pos_PlanetImage.x, Screen.height-pos_PlanetImage.y, Screen.height/25, Screen.height/25);
 				GUI.DrawTexture(rect_EdgeImage, image_Planet, ScaleMode.StretchToFill, true, 0);
 			}
-			else if(cameraPosition.viewPosition == -1)
+			else if(cameraPosition.viewPosition == CameraView.Dcs)
 			{
 				GUIStyle colonyInfo = new GUIStyle();
 				colonyInfo.richText = true;
@@ -243,7 +243,7 @@ public class Ctrl_Mercury_GR : MonoBehaviour {
                 // above 100 draw a wider bar.
                 GUI.Label(new Rect(pos_PlanetImage.x - (Screen.height / 20), (Screen.height - pos_PlanetImage.y) - Screen.height / 10 + Screen.height*2/50, Screen.height/10*(population_MER/100), Screen.height/50), greenBar);
 			}
-			if(cameraPosition.viewPosition == -2)
+			if(cameraPosition.viewPosition == CameraView.WorldView)
 			{
 				rect_WorldView = new Rect(pos_PlanetImage.x - (Screen.height/100), (Screen.height-pos_PlanetImage.y)-Screen.height/100,Screen.height/50,Screen.height/50);
 				GUI.Label(rect_WorldView, image_Planet);

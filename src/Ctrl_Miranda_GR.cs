@@ -38,7 +38,7 @@ public class Ctrl_Miranda_GR : MonoBehaviour {
 
 	void OnGUI(){
 
-		if ( cameraPosition.viewPosition == -1 ){
+		if ( cameraPosition.viewPosition == CameraView.Dcs ){
 
 			pos_PlanetImage = Camera.main.WorldToScreenPoint(transform.position);
 

@@ -87,7 +87,7 @@ public class Ctrl_MultipleRocket_GR : MonoBehaviour
         timer_Destroy = 0f;
         waitingTime_Destroy = 5f;
         // -1 appears to be the view value under which Update lets this rocket move the camera.
-        cameraPosition.viewPosition = -1;
+        cameraPosition.viewPosition = CameraView.Dcs;
         booster.SetActive(false);
         burningEffect.SetActive(false);
         // Takes a free ID and registers it, then makes it the viewed unit, so the newest rocket
@@ -487,7 +487,7 @@ public class Ctrl_MultipleRocket_GR : MonoBehaviour
         {
             // The camera follows only the selected rocket, and only while it has fuel and the view
             // mode is -1.
-            if (cameraPosition.viewPosition == -1 && fuelForRocket > 0 && idNum == spaceCenter.viewNum)
+            if (cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket > 0 && idNum == spaceCenter.viewNum)
             {
                 cameraPosition.transform.position = pos2;
                 //조작하고 있는 중! 그 유닛의 이름을 표시하세요!

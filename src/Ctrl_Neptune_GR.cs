@@ -210,7 +210,7 @@ public class Ctrl_Neptune_GR : MonoBehaviour
             }
             // World map view: icon, gravity ring and name tag centred on the planet's screen
             // point, or on the edge point computed above.
-            if(cameraPosition.viewPosition == -2)
+            if(cameraPosition.viewPosition == CameraView.WorldView)
             { 
                 rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height/60, Screen.height - pos_PlanetImage.y - Screen.height/60, Screen.height/30, Screen.height/30);
                 GUI.Label(rect_WorldView, image_Planet );

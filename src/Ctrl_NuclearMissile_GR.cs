@@ -92,7 +92,7 @@ public class Ctrl_NuclearMissile_GR : MonoBehaviour
         waitingTime_Destroy = 5;
 
         // -1 is the view mode in which Update moves the camera onto this missile.
-        cameraPosition.viewPosition = -1;
+        cameraPosition.viewPosition = CameraView.Dcs;
 
         booster.SetActive(false);
 
@@ -532,7 +532,7 @@ public class Ctrl_NuclearMissile_GR : MonoBehaviour
         {
             // The camera follows only while it is in follow mode, the missile has fuel and it is
             // the selected unit.
-            if (cameraPosition.viewPosition == -1 && fuelForRocket > 0 && idNum == spaceCenter.viewNum)
+            if (cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket > 0 && idNum == spaceCenter.viewNum)
             {
                 cameraPosition.transform.position = A_Position;
                 spaceCenter.unitName = "Nuclear Missile";

@@ -102,13 +102,13 @@ public class Ctrl_Pluto_GR : MonoBehaviour
             else
             {
                 // The large name shows only in view -1 and only when the planet is on screen.
-                if(view.viewPosition == -1)
+                if(view.viewPosition == CameraView.Dcs)
                 {
                    GUI.Label(new Rect(pos_PlanetImage.x - Screen.height/20, Screen.height - pos_PlanetImage.y - Screen.height/10, Screen.height/20, Screen.height/20), "PLUTO", stylePlanetName);
                 }
             }
             // World map view: smaller icon and gravity ring than Neptune's, plus the name tag.
-            if(view.viewPosition == -2)
+            if(view.viewPosition == CameraView.WorldView)
             { 
                 rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height/110, Screen.height - pos_PlanetImage.y - Screen.height/110, Screen.height/55, Screen.height/55);
                 GUI.Label(rect_WorldView, image_Planet );

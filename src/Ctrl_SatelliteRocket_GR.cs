@@ -62,7 +62,7 @@ public class Ctrl_SatelliteRocket_GR : MonoBehaviour {
 		// gives 12 + 9 = 21.
 		fuelForRocket = 12 + earth.GetComponent<Ctrl_Earth_GR>().levelFuelIncreasing*earth.GetComponent<Ctrl_Earth_GR>().levelFuelIncreasing;
 		timer_Destroy = 0.0f; waitingTime_Destroy = 5.00f;
-		cameraPosition.viewPosition = -1;
+		cameraPosition.viewPosition = CameraView.Dcs;
 		booster.SetActive(false);
 		burningEffect.SetActive(false);
 		idNum = spaceCenter.UnregisteredNumber();
@@ -562,7 +562,7 @@ public class Ctrl_SatelliteRocket_GR : MonoBehaviour {
 		if(signal_ObjectDestroyed == 0){
 			// The camera follows only the rocket whose ID is currently being viewed, only in view
 			// mode -1, and only while it has fuel.
-			if(cameraPosition.viewPosition == -1 && fuelForRocket>0 && idNum==spaceCenter.viewNum){
+			if(cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket>0 && idNum==spaceCenter.viewNum){
 				cameraPosition.transform.position = positionOnlyZ;
 				spaceCenter.unitName = "Satellite Rocket";
 				spaceCenter.unitVelocity = (int)m_rigidbody.velocity.magnitude;

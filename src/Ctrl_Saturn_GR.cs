@@ -180,7 +180,7 @@ public class Ctrl_Saturn_GR : MonoBehaviour {
 			
 			// View -2 shows the planet icon, its gravity ring and a name tag; the tag is green
 			// once the planet is activated.
-			if (cameraPosition.viewPosition == -2) {
+			if (cameraPosition.viewPosition == CameraView.WorldView) {
 				rect_WorldView = new Rect (pos_PlanetImage.x - Screen.height / 50,
 				                                 Screen.height - pos_PlanetImage.y - Screen.height / 50, Screen.height / 25, Screen.height / 25);
 				GUI.Label (rect_WorldView, image_Planet);

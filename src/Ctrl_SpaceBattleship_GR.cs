@@ -164,7 +164,7 @@ public class Ctrl_SpaceBattleship_GR : MonoBehaviour {
 		// A ship with no destination selected is player-steered: the view switches to follow units
 		// (-1) and only this case shows fuel in the status label.
 		if (targetPlanet==0){
-			cameraPosition.viewPosition=-1;
+			cameraPosition.viewPosition=CameraView.Dcs;
 			idNum = spaceCenter.UnregisteredNumber ();
 			spaceCenter.RegisterUnitID (idNum);
 			spaceCenter.viewNum = idNum;
@@ -250,7 +250,7 @@ public class Ctrl_SpaceBattleship_GR : MonoBehaviour {
 			}
 
 			// Return to Base Button
-			if(cameraPosition.viewPosition==-1 && earth2.signal_RocketProductionOn==0 && cameraPosition.viewPosition==-1 && idNum==spaceCenter.viewNum && fuelForRocket>12.0f){
+			if(cameraPosition.viewPosition==CameraView.Dcs && earth2.signal_RocketProductionOn==0 && cameraPosition.viewPosition==CameraView.Dcs && idNum==spaceCenter.viewNum && fuelForRocket>12.0f){
 				if (GUI.Button (new Rect (Screen.width*5/10-Screen.height*2/12*1.1f, Screen.height*8/10, Screen.height*2/18, Screen.height*2/18), new GUIContent (image_ReturnToBaseButton), new GUIStyle ())) {
 					//return to base
 					if (signal_ReturnToBase == 0) {
@@ -626,7 +626,7 @@ public class Ctrl_SpaceBattleship_GR : MonoBehaviour {
 		if (signal_ObjectDestroyed == 0) {instPosition.z=-0f;}
 
 		if (signal_ObjectDestroyed == 0) {
-			if (cameraPosition.viewPosition == -1 && fuelForRocket > 0.0f && idNum==spaceCenter.viewNum) {
+			if (cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket > 0.0f && idNum==spaceCenter.viewNum) {
 				cameraPosition.transform.position = pos2;
 				spaceCenter.unitName="Space Battleship";
 				spaceCenter.unitVelocity=(int)m_rigidbody.velocity.magnitude;

@@ -1006,7 +1006,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
      
      else if (view.viewPosition == 0 && earth.signal_RocketProductionOn == 0)
      {
-      view.viewPosition = -1;
+      view.viewPosition = CameraView.Dcs;
       RegisteredNumber ();
      }
      
@@ -1017,7 +1017,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
      
      else
      {
-      view.viewPosition = -1;
+      view.viewPosition = CameraView.Dcs;
      }
 
      // Cleared after the branch choice, because the branches read it.
@@ -1050,7 +1050,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
    }
    
    // Show Unit Name
-   if (view.viewPosition == -1)
+   if (view.viewPosition == CameraView.Dcs)
    {
     GUI.Label (new Rect (Screen.width / 2 - textSizeUnits.x / 2, Screen.height * 4 / 20, Screen.width / 15, Screen.height/10), unitName, styleUnitName);
     GUI.Label (new Rect (Screen.width / 2 - textSizeUVelo.x / 2, Screen.height * 5 / 20, Screen.width / 15, Screen.height/10), unitVelocity.ToString () + " km/s", styleUnitInfo);
@@ -1071,7 +1071,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
  {
   // Unit buttons and destination pickers are only active in the home view. The remaining-angle and
   // prepared-unit labels also appear in follow view (-1).
-  if (view.viewPosition == 0 || view.viewPosition == -1)
+  if (view.viewPosition == 0 || view.viewPosition == CameraView.Dcs)
   {
    if (earth.signal_RocketProductionOn == 0)
    {
@@ -2648,7 +2648,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
  void PlanetButtonClick ()
  {
   // Planet buttons are hidden in follow views (-1, -2) and while the mission menu is open.
-  if (view.viewPosition != -1 && view.viewPosition != -2 && !missionClientUI.menuOn)
+  if (view.viewPosition != CameraView.Dcs && view.viewPosition != CameraView.WorldView && !missionClientUI.menuOn)
   {
    // Moon
    if (signal_NuclearMissileIsAvailable == 1)
@@ -3820,7 +3820,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
    
    else if (view.viewPosition == 0 && earth.signal_RocketProductionOn == 0)
    {
-    view.viewPosition = -1;
+    view.viewPosition = CameraView.Dcs;
     RegisteredNumber ();
    }
    
@@ -3831,7 +3831,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
    
    else
    {
-    view.viewPosition = -1;
+    view.viewPosition = CameraView.Dcs;
    }
 
    // Cleared after the branch choice, because the branches above read it.

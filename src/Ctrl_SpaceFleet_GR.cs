@@ -170,7 +170,7 @@ public class Ctrl_SpaceFleet_GR : MonoBehaviour {
 		// Player-steered ship. viewPosition -1 is the mode where the camera follows the viewed
 		// ship and the return button is shown.
 		if(targetPlanet == 0){
-			cameraPosition.viewPosition = -1;
+			cameraPosition.viewPosition = CameraView.Dcs;
 			idNum = spaceCenter.UnregisteredNumber();
 			spaceCenter.RegisterUnitID(idNum);	//스페이스 제어뷰
 			spaceCenter.viewNum = idNum;						
@@ -299,9 +299,9 @@ public class Ctrl_SpaceFleet_GR : MonoBehaviour {
 			// The button is shown only for the viewed, player-steered ship, and only above 12
 			// fuel. Update forces a return below 8, so the player cannot cancel into a stranded
 			// state from the button.
-			if( cameraPosition.viewPosition == -1 &&
+			if( cameraPosition.viewPosition == CameraView.Dcs &&
 				earth.GetComponent<Ctrl_Earth_GR>().signal_RocketProductionOn == 0 &&
-				cameraPosition.viewPosition == -1 &&
+				cameraPosition.viewPosition == CameraView.Dcs &&
 				this.idNum == spaceCenter.viewNum&&	//카메라에 잡히는 놈
 				fuelForRocket > 12.0f &&
 				GUI.Button(new Rect(Screen.width * 5 / 10 - Screen.height * 2 / 12 * 1.1f, 
@@ -963,7 +963,7 @@ public class Ctrl_SpaceFleet_GR : MonoBehaviour {
 		}
 		
 		if(signal_ObjectDestroyed == 0){
-			if( cameraPosition.viewPosition == -1 &&
+			if( cameraPosition.viewPosition == CameraView.Dcs &&
 			   	fuelForRocket > 0f &&
 			   	this.idNum == spaceCenter.viewNum){
 				cameraPosition.transform.position = pos_Rocket;	

@@ -170,7 +170,7 @@ public class Ctrl_Sun_GR : MonoBehaviour {
 				GUI.DrawTexture(rect_EdgeImage, image_Planet, ScaleMode.StretchToFill, true);
 			}
 			
-			if(view.viewPosition == -2){
+			if(view.viewPosition == CameraView.WorldView){
 				rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height/40, Screen.height-pos_PlanetImage.y -Screen.height/40, Screen.height/20 , Screen.height/20);
 				GUI.Label (rect_WorldView, image_Planet);
 				// The larger gravity-range ring is about 1.125 screen heights wide and centred on
@@ -209,7 +209,7 @@ public class Ctrl_Sun_GR : MonoBehaviour {
 		// time scale.
 		if(Time.timeScale == 1){
 		// Spawns one sun effect about every 0.08 s in views 9 and -1, roughly 12 per second.
-		if(view.viewPosition ==9 || view.viewPosition == -1){
+		if(view.viewPosition ==9 || view.viewPosition == CameraView.Dcs){
 			timeSun += Time.deltaTime;
 			if(timeSun > waitSun){
 				Instantiate(sunEffect, pointSunEffect.position, Random.rotation);

@@ -115,7 +115,7 @@ public class Ctrl_TransportRocket_GR : MonoBehaviour {
 		timer_Destroy = 0f;
 		waitingTime_Destroy = 5f;
 
-		cameraPosition.viewPosition = -1;
+		cameraPosition.viewPosition = CameraView.Dcs;
 		booster.SetActive (false);
 		burningEffect.SetActive (false);
 
@@ -827,7 +827,7 @@ public class Ctrl_TransportRocket_GR : MonoBehaviour {
 			// The camera follows only the rocket whose id matches the space centre's viewNum, and
 			// only while the view is in follow mode (-1). A landing sets a different view number
 			// and stops the follow.
-			if(cameraPosition.viewPosition == -1 && fuelForRocket>0.0f && idNum == spaceCenter.viewNum)
+			if(cameraPosition.viewPosition == CameraView.Dcs && fuelForRocket>0.0f && idNum == spaceCenter.viewNum)
 			{
 				cameraPosition.transform.position = transformZ2;
 				spaceCenter.unitName = "Transport Cargo Rocket";

@@ -182,7 +182,7 @@ public class Ctrl_Uranus_GR : MonoBehaviour {
 				GUI.DrawTexture(rect_EdgeImage, image_Planet, ScaleMode.StretchToFill, true);
 			}
 			
-			if(cameraPosition.viewPosition == -2){
+			if(cameraPosition.viewPosition == CameraView.WorldView){
 				rect_WorldView = new Rect(pos_PlanetImage.x - Screen.height/60, Screen.height-pos_PlanetImage.y -Screen.height/60, Screen.height/30 , Screen.height/30);
 				GUI.Label (rect_WorldView, image_Planet);
 				GUI.Label (new Rect(pos_PlanetImage.x - Screen.height/20, Screen.height-pos_PlanetImage.y -Screen.height/20, Screen.height/10 , Screen.height/10), image_GravityRange);

@@ -290,7 +290,7 @@ public class Ctrl_Venus_GR : MonoBehaviour {
 			}
 			else
 			{
-				if(cameraPosition.viewPosition==-1)
+				if(cameraPosition.viewPosition==CameraView.Dcs)
 				{
 					GUIStyle planetTag=new GUIStyle();
 					planetTag.richText=true;
@@ -321,7 +321,7 @@ public class Ctrl_Venus_GR : MonoBehaviour {
 				}
 			}
 
-			if(cameraPosition.viewPosition==-2)
+			if(cameraPosition.viewPosition==CameraView.WorldView)
 			{
 				rect_WorldView=new Rect(pos_PlanetImage.x-Screen.height/90,Screen.height-pos_PlanetImage.y-Screen.height/90,Screen.height/45,Screen.height/45);
 				GUI.Label(rect_WorldView,image_Planet);

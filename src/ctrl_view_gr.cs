@@ -193,7 +193,7 @@ public class Ctrl_View_GR : MonoBehaviour
 	/// </summary>
 	private void PlanetInfoPosition()
 	{
-		if( viewPosition != -2 )
+		if( viewPosition != CameraView.WorldView )
 		{
 			// The integer divisions truncate before being converted to float; this is the title's
 			// start position.
@@ -201,7 +201,7 @@ public class Ctrl_View_GR : MonoBehaviour
 			xPos_Info = Screen.width * -0.32f;
 		}
 		
-		if( viewPosition == -2 )
+		if( viewPosition == CameraView.WorldView )
 		{
 			if( xPos_Title < Screen.width / 17 )
 			{
@@ -267,7 +267,7 @@ public class Ctrl_View_GR : MonoBehaviour
 
 		// The overview counts are hidden once the mission has ended, even when viewPosition is
 		// still -2.
-		if( viewPosition == -2 && missionManager.missionEnded == 0)
+		if( viewPosition == CameraView.WorldView && missionManager.missionEnded == 0)
 		{
 			GUI.Label(new Rect(xPos_Title, (Screen.height*6/20)+5, Screen.height/10, Screen.height/10), str_Ops, styleTitle);
 			GUI.Label(new Rect(xPos_Info, (Screen.height*8/20)+5, Screen.height*3/10, Screen.height/10), str_OwnPlanets + numOwn.ToString(), styleInfoG);
@@ -306,7 +306,7 @@ public class Ctrl_View_GR : MonoBehaviour
 			viewPosition = 0;
 		}
 
-		if(viewPosition == -1)
+		if(viewPosition == CameraView.Dcs)
 		{
 			tempPos.z = zoomValue;
 			transform.position = tempPos;
@@ -314,7 +314,7 @@ public class Ctrl_View_GR : MonoBehaviour
 
 		// The overview counts are recomputed every frame from per-planet signals, and each signal
 		// is added as a number. They assume each signal is 0 or 1, so four planets give at most 4.
-		if(viewPosition == -2)
+		if(viewPosition == CameraView.WorldView)
 		{
 			transform.position = worldviewpoint.position;
 
