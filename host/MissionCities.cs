@@ -18,7 +18,7 @@ namespace Host
 			Obj("SRStart", 0, -2000);
 			Obj("SREnd", 10, -2000);
 			var view = GameObject.Find("MissionView_SC").GetComponent<Ctrl_View_GR>();
-			// The map views' cameras (ctrl_view_gr.cs, views 11 22 33 44) stand at z -3.5, -7, -3.5, -3.5.
+			// The map views' cameras (Ctrl_View_GR.cs, views 11 22 33 44) stand at z -3.5, -7, -3.5, -3.5.
 			City<MoonCity_GR>("MoonCity_GR", b.moon, "moon", 1000, view, -3.5f);
 			City<VenusCity_GR>("VenusCity_GR", b.venus, "venus", 1100, view, -7f);
 			City<MarsCity_GR>("MarsCity_GR", b.mars, "mars", 1200, view, -3.5f);
