@@ -379,9 +379,8 @@ public class Ctrl_TransportRocketGuidedToEarth_GR : MonoBehaviour {
 			/* when rocket closes to earth, to be like just landing surface with earth. once rocket get into orbit, station will be made. */
 			if(Vector3.Distance(rocketRT.position, earth.position) <= 0.4f){
 				
-				Instantiate(orbitSucess, transform.position, transform.rotation);
-				
 				if(signal_EnterOneTime == 1){
+					Instantiate(orbitSucess, transform.position, transform.rotation);
 					spaceCenter.numTransporter ++;
 					signal_EnterOneTime = 0;
 				}

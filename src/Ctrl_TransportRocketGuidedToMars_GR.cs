@@ -353,10 +353,10 @@ public class Ctrl_TransportRocketGuidedToMars_GR : MonoBehaviour {
 		
 		// Earth arrival returns the rocket to stock, counted in numTransporter.
 		if (Vector3.Distance (rocketRT.position, earth.position) <= 0.4f) {
-			Instantiate (orbitSucess, transform.position, transform.rotation);
 			// Destroy is delayed 0.1 s, so this check can pass on several frames. The flag makes
-			// numTransporter rise only once.
+			// the success effect and the numTransporter rise happen only once.
 			if (signal_EnterOneTime == 1) {
+				Instantiate (orbitSucess, transform.position, transform.rotation);
 				spaceCenter.numTransporter++;
 				signal_EnterOneTime = 0;
 			}

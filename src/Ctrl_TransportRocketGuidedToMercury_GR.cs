@@ -474,10 +474,9 @@ public class Ctrl_TransportRocketGuidedToMercury_GR : MonoBehaviour {
 		
 		if(Vector3.Distance(rocketRT.position, earth.position) <= 0.4f)
 		{
-			Instantiate (orbitSucess, transform.position, transform.rotation);
-			
 			if(signal_EnterOneTime == 1)
 			{
+				Instantiate (orbitSucess, transform.position, transform.rotation);
 				// Returning to Earth gives the space centre its transporter back.
 				spaceCenter.numTransporter++;
 				signal_EnterOneTime = 0;

@@ -388,11 +388,11 @@ public class Ctrl_TransportRocketGuidedToMoon_GR : MonoBehaviour {
 
 		if (Vector3.Distance (rocketRT.position, earth.position) <= 0.4f) {// 만약 주변에 EARTH가 0.4f이하로 들어왔을 때
 
-			Instantiate (orbitSucess, transform.position, transform.rotation); // 성공 효과 프리팹을 객체의 현재 위치와 현재 회전 값을 사용하여 생성합니다.
-
 			// The arrival check runs every frame until the delayed Destroy takes effect 0.1 s
-			// later. This flag makes numTransporter rise only once per rocket.
+			// later. This flag makes the success effect and the numTransporter rise happen only
+			// once per rocket.
 			if (signal_EnterOneTime == 1) {
+				Instantiate (orbitSucess, transform.position, transform.rotation); // 성공 효과 프리팹을 객체의 현재 위치와 현재 회전 값을 사용하여 생성합니다.
 				spaceCenter.numTransporter++;
 				signal_EnterOneTime = 0;
 			}

@@ -358,10 +358,10 @@ public class Ctrl_TransportRocketGuidedToVenus_GR : MonoBehaviour {
         }
 
         if (Vector3.Distance(rocketRT.position, earth.position) <= 0.4f) {
-            Instantiate(orbitSucess, transform.position, transform.rotation);
             // The craft lingers 0.1 s after arrival and can pass this check on several frames. The
-            // flag counts it back into numTransporter only once.
+            // flag shows the success effect and counts it back into numTransporter only once.
             if (signal_EnterOneTime == 1) {
+                Instantiate(orbitSucess, transform.position, transform.rotation);
                 spaceCenter.numTransporter++;
                 signal_EnterOneTime = 0;
             }

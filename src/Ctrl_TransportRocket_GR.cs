@@ -558,12 +558,11 @@ public class Ctrl_TransportRocket_GR : MonoBehaviour {
 
 		if(Vector3.Distance(rocketRT.position, earth.position)<=2.4f) 
 		{
-			Instantiate(orbitSucess, transform.position, transform.rotation);
-
 			// Destroy is delayed by 0.1 s, so this branch can run on several frames. The two flags
-			// make sure the transporter count goes up only once.
+			// make sure the success effect shows and the transporter count goes up only once.
 			if(signal_UseOneTime_ReturnToBase == 1)
 			{
+				Instantiate(orbitSucess, transform.position, transform.rotation);
 				if(signal_EnterOneTime == 1)
 				{
 					spaceCenter.numTransporter ++;

@@ -461,6 +461,23 @@ namespace Tests
 			Assert.True(Shows("Rebels Cities: 0"));
 		}
 
+		[Fact]
+		public void Fallback_transport_comes_home_to_stock_with_one_success_effect()
+		{
+			Mission();
+			var city = Find<MoonCity_GR>("MoonCity_GR");
+			Press(KeyCode.Alpha8);
+			Press(KeyCode.F8);
+			OpenCityMap("Moon");
+			WinCity(city, 2, 11, true);
+			int stock = SpaceCenter.numTransporter;
+			Click("image_ColonyFallbackSmall");
+			ClickAt(Field<Transform>(city, "point_City_2"));
+			Assert.True(Until(() => SpaceCenter.numTransporter > stock, 30), "the transport did not come home");
+			Seconds(1);
+			Assert.Single(Engine.SceneObjects, g => g.name == "orbitSucess(Clone)");
+		}
+
 		static int Hp(MonoBehaviour soldier) => (int)soldier.GetType().GetField("hp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(soldier);
 
 		[Fact]

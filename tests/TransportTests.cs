@@ -92,6 +92,7 @@ namespace Tests
 			Assert.Null(GameObject.Find("TransportRocket_GR(Clone)"));
 			Assert.Equal(1, SpaceCenter.numTransporter);
 			Assert.Equal(0, Find<Ctrl_Moon_GR>("Moon_GR").signal_BeColony);
+			Assert.Single(Engine.SceneObjects, g => g.name == "orbitSucess(Clone)");
 
 			// The next unit takes the freed id, and N keeps the camera on it.
 			Home();
