@@ -77,7 +77,7 @@ public class InterceptorMissile_MER_GR : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other)
 	{
-		// Any of these tags detonates the missile.
+		// Any of these tags detonates the missile; "MercuryArmy", its own side, is not among them.
 		if(other.gameObject.tag == "Rocket" ||
 		   other.gameObject.tag == "Planet" ||
 		   other.gameObject.tag == "Earth" ||
@@ -86,8 +86,7 @@ public class InterceptorMissile_MER_GR : MonoBehaviour
 		   other.gameObject.tag == "Enemy" ||
 		   other.gameObject.tag == "MoonArmy" ||
 		   other.gameObject.tag == "VenusArmy" ||
-		   other.gameObject.tag == "MarsArmy" ||
-		   other.gameObject.tag == "MercuryArmy")
+		   other.gameObject.tag == "MarsArmy")
 		{
 			ExplosionAndDestroy(1f);
 		}

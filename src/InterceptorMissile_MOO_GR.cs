@@ -77,14 +77,13 @@ public class InterceptorMissile_MOO_GR : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other)
 	{
-		// Any of these tags detonates the missile.
+		// Any of these tags detonates the missile; "MoonArmy", its own side, is not among them.
 		if(other.gameObject.tag == "Rocket" ||
 		   other.gameObject.tag == "Planet" ||
 		   other.gameObject.tag == "Earth" ||
 		   other.gameObject.tag == "Moon" ||
 		   other.gameObject.tag == "Satellite" ||
 		   other.gameObject.tag == "Enemy" ||
-		   other.gameObject.tag == "MoonArmy" ||
 		   other.gameObject.tag == "VenusArmy" ||
 		   other.gameObject.tag == "MarsArmy" ||
 		   other.gameObject.tag == "MercuryArmy")

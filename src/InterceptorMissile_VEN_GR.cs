@@ -94,12 +94,12 @@ public class InterceptorMissile_VEN_GR : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // Any one of these tags detonates the missile, whichever side it belongs to. Comparing
-        // strings with == needs exact tag names.
+        // Any one of these tags detonates the missile; "VenusArmy", its own side, is not among
+        // them. Comparing strings with == needs exact tag names.
         if (other.gameObject.tag == "Rocket" || other.gameObject.tag == "Planet" ||
             other.gameObject.tag == "Earth" || other.gameObject.tag == "Moon" ||
             other.gameObject.tag == "Satellite" || other.gameObject.tag == "Enemy" ||
-            other.gameObject.tag == "MoonArmy" || other.gameObject.tag == "VenusArmy" ||
+            other.gameObject.tag == "MoonArmy" ||
             other.gameObject.tag == "MarsArmy" || other.gameObject.tag == "MercuryArmy")
         {
             ExplosionAndDestroy(1.0f);

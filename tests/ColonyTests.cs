@@ -261,6 +261,11 @@ namespace Tests
 			Assert.Equal(1, Count<Ctrl_RebelInterceptorToEAR_GR>());
 			Assert.Equal(6, Count<Ctrl_RebelBomberInterceptor_GR>());
 			Assert.All(Engine.FindAll<Ctrl_RebelBomberInterceptor_GR>(), e => Assert.Equal(1, e.affiliation));
+			// The Moon's fleet missile does not detonate on the Moon's own army.
+			var escort = Engine.FindAll<Ctrl_RebelBomberInterceptor_GR>().First().transform;
+			var missile = UnityEngine.Object.Instantiate(moon.rebelfleet.GetComponentInChildren<InterceptorMOOWeapon_GR>().rocketSelected, escort.position, escort.rotation);
+			Frames(2);
+			Assert.Equal(0, missile.GetComponent<InterceptorMissile_MOO_GR>().signal_ObjectDestroyed);
 
 			// Ceasefire before any approval: the Moon is loyal again, and Earth (its funds and guidance
 			// research jumped ahead) loses most of its funds and its research.
