@@ -873,7 +873,7 @@ public class Ctrl_SpaceCenter_GR : MonoBehaviour
   Vector2 textSizeColoy = styleColonyRuin.CalcSize(textSizeColonyRuin);
   
   // The colony-ruin banner cannot restart until its previous fade has finished.
-  if (signal_ColonyRuin == 1 && alphaColonyRuin == 0)
+  if (signal_ColonyRuin == 1 && alphaColonyRuin <= 0)
   {
    alphaColonyRuin = 1f;
    alphaNuclear = 0f;

@@ -260,10 +260,14 @@ namespace Tests
 			Assert.Equal("The MOON Colony is Ruined", SpaceCenter.str_ColonyRuin);
 			Assert.True(Until(() => SpaceCenter.alphaColonyRuin <= 0, 12), "the colony-ruin banner does not fade");
 			Assert.False(Until(() => SpaceCenter.alphaColonyRuin > 0, 60), "the colony-ruin banner shows again");
+			// A second colony's ruin, after the first banner has faded, shows its own.
+			Find<Ctrl_Venus_GR>("Venus_GR").population_VEN = 0;
+			Assert.True(Until(() => SpaceCenter.alphaColonyRuin > 0, 1), "the second ruin does not show");
+			Assert.Equal("The VENUS Colony is Ruined", SpaceCenter.str_ColonyRuin);
 		}
 
 		[Fact]
-		public void Alien_fleets_come_in_2099_and_again_in_2105()
+		public void Alien_fleets_come_in_2099_2105_2112_and_2113()
 		{
 			var mission = Mission();
 			Press(KeyCode.Alpha8);
