@@ -31,8 +31,9 @@ public class AlienManager_GR : MonoBehaviour {
     public int numTotalAlien;
 
     /// <summary>
-    /// One-shot latch for the scheduled spawns. A spawn clears it, and a later reset year sets it
-    /// again, so each scheduled year spawns one fleet rather than one per frame.
+    /// One-shot latch for the scheduled spawns. A spawn clears it (2112's sets 2, for 2113 alone),
+    /// and a later reset year sets it again, so each scheduled year spawns one fleet rather than
+    /// one per frame.
     /// </summary>
     private int createOneTime = 1;
 
@@ -117,9 +118,9 @@ void Start () {
 	// Update is called once per frame
 	void Update () {
 
-		// Each fleet spawns only while the space battleship is available. Every spawn year is
-		// followed by a reset year before the next spawn year, because updatedYear holds one value
-		// for a whole minute and the latch must stop repeated spawns within that minute.
+		// Each fleet spawns only while the space battleship is available. Every spawn year but
+		// 2112 is followed by a reset year before the next spawn year, because updatedYear holds
+		// one value for a whole minute and the latch must stop repeated spawns within that minute.
 		if(signal_GenAlien==1){
 
 		// A spawn year that arrives before signal_SpaceBattleshipIsAvailable becomes 1 is skipped
@@ -144,18 +145,18 @@ void Start () {
 			createOneTime = 1;
 		}
 
+		// No reset year can fall between 2112 and 2113, so the 2112 spawn leaves the latch at 2,
+		// which only the 2113 spawn takes.
 		if(spaceCenter.signal_SpaceBattleshipIsAvailable==1 && missionManager.updatedYear==2112 && createOneTime==1){
 			Instantiate(alienCorps, pointAlienNEP.position, pointAlienNEP.rotation);
-			createOneTime = 0;
+			createOneTime = 2;
             commandingTarget = 6;
 		}
 		if(missionManager.updatedYear==2106){
 			createOneTime = 1;
 		}
 
-		// No reset year falls between 2112 and 2113, so the 2113 spawn runs only when the 2112
-		// spawn was skipped.
-		if(spaceCenter.signal_SpaceBattleshipIsAvailable==1 && missionManager.updatedYear==2113 && createOneTime==1){
+		if(spaceCenter.signal_SpaceBattleshipIsAvailable==1 && missionManager.updatedYear==2113 && createOneTime>=1){
 			Instantiate(alienCorps, pointAlienNEP.position, pointAlienNEP.rotation);
 			createOneTime = 0;
             commandingTarget = 5;

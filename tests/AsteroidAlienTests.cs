@@ -279,6 +279,15 @@ namespace Tests
 			mission.updatedYear = 2105;
 			Frames(2);
 			Assert.Equal(2, Droids.Length);
+			mission.updatedYear = 2106;
+			Frames(2);
+			// 2112 and 2113 follow each other, with no reset year between them.
+			mission.updatedYear = 2112;
+			Frames(2);
+			Assert.Equal(3, Droids.Length);
+			mission.updatedYear = 2113;
+			Frames(2);
+			Assert.Equal(4, Droids.Length);
 		}
 
 		[Fact]
